@@ -61,6 +61,25 @@ namespace ProductList
   }
 
 
+  public class CategoryInfo
+  {
+
+    private string categoryName;
+    private string categoryPath;
+
+    public string CategoryName {
+      get { return categoryName; }
+      set { categoryName = value; }
+    }
+
+    public string CategoryPath {
+      get { return categoryPath; }
+      set { categoryPath = value; }
+    }
+
+  }
+
+
   public partial class Page : UserControl
   {
 
