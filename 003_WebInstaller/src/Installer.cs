@@ -85,7 +85,7 @@ namespace WebInstaller
             {
                 if (mInstallerHelper == null)
                 {
-                    FileInfo fi = new FileInfo(Application.ExecutablePath);
+                    FileInfo fi = new FileInfo(System.Windows.Forms.Application.ExecutablePath);
                     mInstallerHelper = new InstallerHelper(fi.DirectoryName);
                 }
                 return mInstallerHelper;

@@ -1,0 +1,23 @@
+using System;
+
+namespace WebInstaller
+{
+    /// <summary>
+    /// Start of the program.
+    /// </summary>
+    public static class Program
+    {
+        /// <summary>
+        /// With arguments the installation runs from the command line.
+        /// </summary>
+        /// <param name="args">Command line arguments</param>
+        [STAThread]
+        public static void Main(string[] args)
+        {
+            if (args.Length > 0)
+            {
+                new CmdLine().Run(args);
+            }
+        }
+    }
+}
