@@ -19,3 +19,4 @@ if ! [ -e "/tmp/.X11-unix/X${DISPLAY#:}" ]; then
   Xvfb "$DISPLAY" -screen 0 1280x1024x24 -nolisten tcp >"$RUN/xvfb.log" 2>&1 &
   sleep 1
 fi
+bash "$ROOT/stubs/SqlServer/start.sh"
