@@ -17,7 +17,7 @@ export PGOPTIONS="-c client_min_messages=warning"
 PGBIN=/usr/lib/postgresql/15/bin
 export SQLSERVER_PORT="${SQLSERVER_PORT:-14330}" SQLSERVER_PGPORT="${SQLSERVER_PGPORT:-54330}"
 
-as_postgres() { if [ "$(id -u)" = 0 ]; then runuser -u postgres -- "$@"; else "$@"; fi; }
+as_postgres() { if [ "$(id -u)" = 0 ]; then (cd / && runuser -u postgres -- "$@"); else "$@"; fi; }
 sql() { psql -h 127.0.0.1 -p "$SQLSERVER_PGPORT" -U postgres -v ON_ERROR_STOP=1 -q "$@"; }
 
 if [ ! -s "$PGDATA/PG_VERSION" ]; then
