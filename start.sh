@@ -7,10 +7,27 @@ cd "$ROOT"
 case "${1:-}" in
   webinstaller)
     shift
-    # TODO(WebInstaller helpers)
+    # Runs from a fresh copy of the sample package, against the IIS stand-in's applicationHost.config
+    # kept in .run/windir (the stand-in reads %windir%\system32\inetsrv\config\applicationHost.config).
+    dotnet build 003_WebInstaller/WebInstaller.csproj -nologo -v q >/dev/null
+    export windir="$RUN/windir"
+    config="$windir/system32/inetsrv/config"
+    if [ ! -f "$config/applicationHost.config" ]; then
+      mkdir -p "$config"
+      cp stubs/Microsoft.Web.Administration/applicationHost.config "$config/"
+    fi
+    rm -rf "$RUN/package"
+    cp -r stubs/WebInstallerPackage "$RUN/package"
+    cp 003_WebInstaller/bin/Debug/net48/*.exe 003_WebInstaller/bin/Debug/net48/*.dll "$RUN/package/"
+    cd "$RUN/package"
+    exec mono WebInstaller.exe "$@"
     ;;
   sqlimport)
-    # TODO(SQLImport helper)
+    # The SQL Server stand-in with the CMS and sample source databases; the program's App.config points
+    # at it, and at the sample images in stubs/SqlServer/files relative to this folder.
+    bash stubs/SqlServer/start.sh
+    dotnet build 002_SQLImport/SQLImport.csproj -nologo -v q
+    exec mono 002_SQLImport/bin/Debug/net48/SQLImport.exe
     ;;
   *)
     echo "usage: ./start.sh webinstaller [arguments] | ./start.sh sqlimport" >&2

@@ -1,0 +1,1 @@
+-- Database installation script (sample package)
