@@ -23,9 +23,8 @@ case "${1:-}" in
     exec mono WebInstaller.exe "$@"
     ;;
   sqlimport)
-    # The SQL Server stand-in with the CMS and sample source databases; the program's App.config points
-    # at it, and at the sample images in stubs/SqlServer/files relative to this folder.
-    bash stubs/SqlServer/start.sh
+    # setup.sh has started the SQL Server stand-in with the CMS and sample source databases; the
+    # program's App.config points at it, and at the sample images in stubs/SqlServer/files from here.
     dotnet build 002_SQLImport/SQLImport.csproj -nologo -v q
     exec mono 002_SQLImport/bin/Debug/net48/SQLImport.exe
     ;;

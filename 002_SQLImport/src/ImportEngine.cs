@@ -214,7 +214,7 @@ namespace SQLImport
             {
                 if (string.Concat(mTargetConnectionString, "") == "")
                 {
-                    mTargetConnectionString = SettingsHelper.ConnectionStrings["SourceConnectionString"].ToString();
+                    mTargetConnectionString = SettingsHelper.ConnectionStrings["CMSConnectionString"].ToString();
                 }
                 return mTargetConnectionString;
 

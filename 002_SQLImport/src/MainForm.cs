@@ -377,7 +377,7 @@ namespace SQLImport
 				case 11:
 					pnlBody.Controls.Clear();
 					lblStepName.Text = ResMan.GetString("StepName_Finish");
-					lblDescription.Text = ResMan.GetString("Description.Finish");
+					lblDescription.Text = ResMan.GetString("Description_Finish");
 					pnlBody.Controls.Add(mStepFinish);
 
 					break;
