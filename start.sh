@@ -16,6 +16,15 @@ case "${1:-}" in
       mkdir -p "$config"
       cp stubs/Microsoft.Web.Administration/applicationHost.config "$config/"
     fi
+    if [ $# -eq 0 ]; then
+      # The wizard's FTP target: Debian's pyftpdlib on 127.0.0.1:$FTP_PORT (user installer, password
+      # installer), writing into .run/ftp; it keeps running, like the other services.
+      FTP_PORT="${FTP_PORT:-2121}"
+      mkdir -p "$RUN/ftp"
+      if ! (: </dev/tcp/127.0.0.1/"$FTP_PORT") 2>/dev/null; then
+        /usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p "$FTP_PORT" -w -d "$RUN/ftp" -u installer -P installer >"$RUN/ftp.log" 2>&1 &
+      fi
+    fi
     rm -rf "$RUN/package"
     cp -r stubs/WebInstallerPackage "$RUN/package"
     cp 003_WebInstaller/bin/Debug/net48/*.exe 003_WebInstaller/bin/Debug/net48/*.dll "$RUN/package/"

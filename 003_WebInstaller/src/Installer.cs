@@ -439,7 +439,7 @@ namespace WebInstaller
                             //execute copy_from_folder sources
                             foreach (string sourceDir in sourceDirectories)
                             {
-                                this.CopyDirectoryFTP(owner, sourceDir, this.FTPConnection.CurrentDirectory);
+                                this.CopyDirectoryFTP(owner, this.localDirectory + sourceDir, this.FTPConnection.CurrentDirectory);
                             }
                             //change current directory back
                             this.FTPConnection.CurrentDirectory = formerDirectory;

@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Forms;
 
 namespace WebInstaller
 {
@@ -8,7 +9,7 @@ namespace WebInstaller
     public static class Program
     {
         /// <summary>
-        /// With arguments the installation runs from the command line.
+        /// With arguments the installation runs from the command line, without them the wizard opens.
         /// </summary>
         /// <param name="args">Command line arguments</param>
         [STAThread]
@@ -17,6 +18,11 @@ namespace WebInstaller
             if (args.Length > 0)
             {
                 new CmdLine().Run(args);
+            }
+            else
+            {
+                Application.EnableVisualStyles();
+                Application.Run(new MainForm());
             }
         }
     }
