@@ -84,9 +84,17 @@ namespace WebInstaller
             string name = remoteDirectory.Substring(index + 1);
 
             string listing;
-            using (StreamReader reader = new StreamReader(GetResponse(parent, WebRequestMethods.Ftp.ListDirectoryDetails).GetResponseStream()))
+            try
             {
-                listing = reader.ReadToEnd();
+                using (StreamReader reader = new StreamReader(GetResponse(parent, WebRequestMethods.Ftp.ListDirectoryDetails).GetResponseStream()))
+                {
+                    listing = reader.ReadToEnd();
+                }
+            }
+            catch (WebException)
+            {
+                // The parent folder does not exist
+                return false;
             }
             foreach (string line in listing.Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries))
             {
@@ -200,7 +208,7 @@ namespace WebInstaller
             {
                 try
                 {
-                    GetResponse(remoteFile, WebRequestMethods.Ftp.GetFileSize).Close();
+                    GetResponse(remoteFile, WebRequestMethods.Ftp.GetDateTimestamp).Close();
                     return false;
                 }
                 catch (WebException)
@@ -264,7 +272,7 @@ namespace WebInstaller
         private void CheckConnected(WebException ex)
         {
             FtpWebResponse response = ex.Response as FtpWebResponse;
-            if ((response == null) || (response.StatusCode == FtpStatusCode.NotLoggedIn))
+            if ((ex.Status != WebExceptionStatus.ProtocolError) || (response == null) || (response.StatusCode == FtpStatusCode.NotLoggedIn))
             {
                 throw new NotConnectedException("Could not connect to the FTP server " + mServer + ": " + ex.Message);
             }
