@@ -20,7 +20,7 @@ namespace SQLImport
 			object selected = drpNodeName.SelectedItem;
 			drpNodeName.Items.Clear();
 			drpNodeName.Items.AddRange(Importer.SourceColumns);
-			drpNodeName.SelectedIndex = drpNodeName.Items.IndexOf(selected);
+			drpNodeName.SelectedIndex = Array.IndexOf(Importer.SourceColumns, selected);
 		}
 
 		public void Restart()
