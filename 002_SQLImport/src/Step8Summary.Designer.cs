@@ -37,9 +37,10 @@ namespace SQLImport
 			this.txtSummary.Multiline = true;
 			this.txtSummary.Name = "txtSummary";
 			this.txtSummary.ReadOnly = true;
-			this.txtSummary.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+			this.txtSummary.ScrollBars = System.Windows.Forms.ScrollBars.Both;
 			this.txtSummary.Size = new System.Drawing.Size(529, 249);
 			this.txtSummary.TabIndex = 0;
+			this.txtSummary.WordWrap = false;
 			// 
 			// Step8Summary
 			// 

@@ -55,11 +55,11 @@ namespace CMS.DataEngine
 	/// <summary>
 	/// A class of cms_class with its coupled table; the table's first column is its key.
 	/// </summary>
-	public class DataClass : IDataClass
+	internal class DataClass : IDataClass
 	{
-		public int ClassID { get; internal set; }
-		public string TableName { get; internal set; }
-		public DataRow DataRow { get; internal set; }
+		public int ClassID { get; set; }
+		public string TableName { get; set; }
+		public DataRow DataRow { get; set; }
 	}
 
 	public static class DataClassFactory

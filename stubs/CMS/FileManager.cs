@@ -12,7 +12,6 @@ namespace CMS.FileManager
 		{
 		}
 
-		public int AttachmentID { get; set; }
 		public Guid AttachmentGUID { get; set; }
 		public string AttachmentName { get; set; }
 		public string AttachmentExtension { get; set; }
@@ -33,13 +32,12 @@ namespace CMS.FileManager
 		}
 
 		/// <summary>
-		/// Stores a new attachment and gives it its ID.
+		/// Stores a new attachment.
 		/// </summary>
 		public void SetAttachmentInfo(AttachmentInfo attachment)
 		{
-			attachment.AttachmentID = mConnection.NextID("CMS_Attachment", "AttachmentID");
 			object[,] param = {
-				{ "@AttachmentID", attachment.AttachmentID },
+				{ "@AttachmentID", mConnection.NextID("CMS_Attachment", "AttachmentID") },
 				{ "@AttachmentGUID", attachment.AttachmentGUID },
 				{ "@AttachmentName", attachment.AttachmentName },
 				{ "@AttachmentExtension", attachment.AttachmentExtension },

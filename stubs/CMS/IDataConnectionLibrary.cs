@@ -9,8 +9,7 @@ namespace CMS.IDataConnectionLibrary
 {
 	public enum QueryTypeEnum
 	{
-		SQLQuery,
-		StoredProcedure
+		SQLQuery
 	}
 
 	public class DataConnection
@@ -42,7 +41,6 @@ namespace CMS.IDataConnectionLibrary
 			try
 			{
 				SqlCommand command = new SqlCommand(query, connection, Transaction);
-				command.CommandType = (queryType == QueryTypeEnum.StoredProcedure) ? CommandType.StoredProcedure : CommandType.Text;
 				for (int i = 0; (parameters != null) && (i <= parameters.GetUpperBound(0)); i++)
 				{
 					command.Parameters.AddWithValue((string)parameters[i, 0], parameters[i, 1] ?? DBNull.Value);

@@ -12,7 +12,6 @@ namespace CMS.SiteProvider
 	public class UserInfo
 	{
 		public int UserID { get; internal set; }
-		public string UserName { get; internal set; }
 	}
 
 	public static class UserInfoProvider
@@ -23,18 +22,13 @@ namespace CMS.SiteProvider
 		public static UserInfo GetUserInfo(int userId)
 		{
 			object[,] param = { { "@UserID", userId } };
-			DataSet ds = SqlHelperClass.ExecuteQuery("SELECT UserID, UserName FROM CMS_User WHERE UserID = @UserID", param, QueryTypeEnum.SQLQuery);
-			if (DataHelper.DataSourceIsEmpty(ds))
-			{
-				return null;
-			}
-			return new UserInfo { UserID = userId, UserName = Convert.ToString(ds.Tables[0].Rows[0]["UserName"]) };
+			DataSet ds = SqlHelperClass.ExecuteQuery("SELECT UserID FROM CMS_User WHERE UserID = @UserID", param, QueryTypeEnum.SQLQuery);
+			return DataHelper.DataSourceIsEmpty(ds) ? null : new UserInfo { UserID = userId };
 		}
 	}
 
 	public class SiteInfo
 	{
-		public int SiteID { get; internal set; }
 		public string SiteName { get; internal set; }
 	}
 
@@ -46,12 +40,8 @@ namespace CMS.SiteProvider
 		public static SiteInfo GetSiteInfo(int siteId)
 		{
 			object[,] param = { { "@SiteID", siteId } };
-			DataSet ds = SqlHelperClass.ExecuteQuery("SELECT SiteID, SiteName FROM CMS_Site WHERE SiteID = @SiteID", param, QueryTypeEnum.SQLQuery);
-			if (DataHelper.DataSourceIsEmpty(ds))
-			{
-				return null;
-			}
-			return new SiteInfo { SiteID = siteId, SiteName = Convert.ToString(ds.Tables[0].Rows[0]["SiteName"]) };
+			DataSet ds = SqlHelperClass.ExecuteQuery("SELECT SiteName FROM CMS_Site WHERE SiteID = @SiteID", param, QueryTypeEnum.SQLQuery);
+			return DataHelper.DataSourceIsEmpty(ds) ? null : new SiteInfo { SiteName = Convert.ToString(ds.Tables[0].Rows[0]["SiteName"]) };
 		}
 	}
 
@@ -71,8 +61,7 @@ namespace CMS.SiteProvider
 
 	public enum SearchTaskTypeEnum
 	{
-		Update,
-		Delete
+		Update
 	}
 
 	public static class SearchTaskInfoProvider

@@ -42,6 +42,7 @@ namespace CMS.TreeEngine
 		private DataClass mClass;
 		private Dictionary<string, object> mValues = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
 		private int mForeignKey;
+		private int mNodeID;
 
 		public TreeNode(string className, TreeProvider tree)
 		{
@@ -50,8 +51,6 @@ namespace CMS.TreeEngine
 		}
 
 		public string DocumentCulture { get; set; }
-
-		public int NodeID { get; private set; }
 
 		public int DocumentID { get; private set; }
 
@@ -97,9 +96,9 @@ namespace CMS.TreeEngine
 			cn.ExecuteQuery("INSERT INTO " + mClass.TableName + " (" + string.Join(", ", columns) + ") VALUES (@" + string.Join(", @", columns) + ")",
 				CoupledParameters(key, columns.GetRange(1, columns.Count - 1)), QueryTypeEnum.SQLQuery);
 
-			NodeID = cn.NextID("CMS_Tree", "NodeID");
+			mNodeID = cn.NextID("CMS_Tree", "NodeID");
 			param = new object[,] {
-				{ "@NodeID", NodeID },
+				{ "@NodeID", mNodeID },
 				{ "@NodeAliasPath", Convert.ToString(parent["NodeAliasPath"]).TrimEnd('/') + "/" + nodeName },
 				{ "@NodeName", nodeName },
 				{ "@NodeClassID", mClass.ClassID },
@@ -114,7 +113,7 @@ namespace CMS.TreeEngine
 				{ "@DocumentID", DocumentID },
 				{ "@DocumentName", nodeName },
 				{ "@DocumentCulture", DocumentCulture },
-				{ "@DocumentNodeID", NodeID },
+				{ "@DocumentNodeID", mNodeID },
 				{ "@DocumentForeignKeyValue", mForeignKey },
 				{ "@UserID", userId },
 				{ "@DocumentModifiedWhen", DateTime.Now } };
