@@ -162,7 +162,7 @@ namespace SqlServer
 			string database = Encoding.Unicode.GetString(data, BitConverter.ToUInt16(data, 68), BitConverter.ToUInt16(data, 70) * 2);
 			try
 			{
-				conn = new NpgsqlConnection("Host=127.0.0.1;Port=" + pgPort + ";Username=postgres;Database=" + database);
+				conn = new NpgsqlConnection("Host=127.0.0.1;Port=" + pgPort + ";Username=postgres;Pooling=false;Database=" + database);
 				conn.Open();
 			}
 			catch (Exception e)
