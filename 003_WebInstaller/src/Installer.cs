@@ -439,7 +439,7 @@ namespace WebInstaller
                             //execute copy_from_folder sources
                             foreach (string sourceDir in sourceDirectories)
                             {
-                                this.CopyDirectoryFTP(owner, this.localDirectory + sourceDir, this.FTPConnection.CurrentDirectory);
+                                this.CopyDirectoryFTP(owner, this.localDirectory + sourceDir, formerDirectory);
                             }
                             //change current directory back
                             this.FTPConnection.CurrentDirectory = formerDirectory;
@@ -1127,7 +1127,8 @@ namespace WebInstaller
             }
             this.FTPConnection.CurrentDirectory = remoteDirectory;
 
-            FileInfo[] files = dir1.GetFiles();
+            // A source may be a single file (e.g. a dictionary)
+            FileInfo[] files = File.Exists(sourceDirectory) ? new FileInfo[] { new FileInfo(sourceDirectory) } : dir1.GetFiles();
             //copy files to the current folder
             foreach (FileInfo file in files)
             {
@@ -1148,7 +1149,7 @@ namespace WebInstaller
             }
             this.ProgressLog.SetProgress(this.AddProgress(files.Length));
 
-            DirectoryInfo[] sourceSubDirs = dir1.GetDirectories();
+            DirectoryInfo[] sourceSubDirs = File.Exists(sourceDirectory) ? new DirectoryInfo[0] : dir1.GetDirectories();
             //copy files from subfolders to correct destination
             foreach (DirectoryInfo subdir in sourceSubDirs)
             {

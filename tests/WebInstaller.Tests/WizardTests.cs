@@ -1,0 +1,187 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml;
+using WebInstaller;
+using Xunit;
+
+namespace WebInstaller.Tests
+{
+    /// <summary>
+    /// The wizard's jobs, driven in its window as a user does (needs DISPLAY on Xvfb).
+    /// </summary>
+    [Collection("Installer")]
+    public class WizardTests
+    {
+        internal static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
+        }
+
+        private static void Click(Form form, string button)
+        {
+            Find<Button>(form, button).PerformClick();
+            Application.DoEvents();
+        }
+
+        private static void Type(Form form, string textBox, string text)
+        {
+            Find<TextBox>(form, textBox).Text = text;
+        }
+
+        /// <summary>
+        /// Opens the wizard, goes past the intro, chooses the location and version and selects all
+        /// components.
+        /// </summary>
+        private static MainForm OpenAtTarget(string location, string version)
+        {
+            MainForm form = new MainForm();
+            form.Show();
+            Click(form, "btnNext");
+            Find<RadioButton>(form, location).Checked = true;
+            Click(form, "btnNext");
+            Find<RadioButton>(form, version).Checked = true;
+            Click(form, "btnNext");
+            Click(form, "btnSelectAll");
+            Click(form, "btnNext");
+            return form;
+        }
+
+        /// <summary>
+        /// Clicks Next on the last step before copying, waits for the copy and goes to the result.
+        /// </summary>
+        private static string Copy(MainForm form)
+        {
+            Click(form, "btnNext");
+            string log = "";
+            Button next = Find<Button>(form, "btnNext");
+            for (DateTime end = DateTime.Now.AddSeconds(60); !next.Enabled && (DateTime.Now < end); Thread.Sleep(10))
+            {
+                Application.DoEvents();
+                log = Find<TextBox>(form, "txtLog").Text;
+            }
+            Click(form, "btnNext");
+            return log;
+        }
+
+        private static string TrialKey(string webConfig)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.Load(webConfig);
+            return doc.SelectSingleNode("//add[@key='CMSTrialKey']/@value").Value;
+        }
+
+        [Fact]
+        public void InstallsToLocalIIS()
+        {
+            using (InstallerSandbox sandbox = new InstallerSandbox())
+            using (MainForm form = OpenAtTarget("radLocalIIS", "rad2010"))
+            {
+                string target = Path.Combine(sandbox.Root, "cms");
+                Directory.CreateDirectory(target);
+                Type(form, "txtFolder", target);
+                Find<RadioButton>(form, "radIntegrated").Checked = true;
+                // The ISAPI and CGI restrictions of .NET 4 are not allowed: accept the listed changes
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer.Tick += delegate
+                {
+                    foreach (Form dialog in Application.OpenForms)
+                    {
+                        if (dialog is StepIISConfirm)
+                        {
+                            timer.Stop();
+                            Assert.Contains("v4.0.30319", Find<ListBox>(dialog, "lstChanges").Items[0].ToString());
+                            Find<Button>(dialog, "btnOk").PerformClick();
+                            break;
+                        }
+                    }
+                };
+                timer.Start();
+
+                Copy(form);
+
+                Assert.Equal("Open the web site: http://localhost/cms/", Find<LinkLabel>(form, "lnkWebSite").Text);
+                Assert.True(File.Exists(Path.Combine(target, "Bin", "CMS.Blogs.dll")));
+                Assert.Contains("\"/cms\"", File.ReadAllText(Path.Combine(target, "WebProject.sln")));
+                Assert.StartsWith("CU05-", TrialKey(Path.Combine(target, "web.config")));
+                XmlDocument config = sandbox.LoadConfig();
+                Assert.NotNull(config.SelectSingleNode("//site[@name='Default Web Site']/application[@path='/cms']"));
+                XmlElement pool = (XmlElement)config.SelectSingleNode("//applicationPools/add[@name='KenticoCMScms']");
+                Assert.Equal("v4.0", pool.GetAttribute("managedRuntimeVersion"));
+                Assert.Equal("Integrated", pool.GetAttribute("managedPipelineMode"));
+                Assert.NotNull(config.SelectSingleNode("//isapiCgiRestriction/add[contains(@path, 'v4.0') and @allowed='true']"));
+                Assert.NotNull(config.SelectSingleNode("//isapiCgiRestriction/add[contains(@path, 'v2.0') and @allowed='false']"));
+            }
+        }
+
+        [Fact]
+        public void InstallsToFolderForVisualStudio()
+        {
+            using (InstallerSandbox sandbox = new InstallerSandbox())
+            using (MainForm form = OpenAtTarget("radVisualStudio", "rad2005"))
+            {
+                string config = File.ReadAllText(sandbox.Config);
+                string target = Path.Combine(sandbox.Root, "project");
+                Directory.CreateDirectory(target);
+                Assert.Equal("Visual Studio 2005", Find<Label>(form, "lblStepLabel").Text);
+                Type(form, "txtFolder", target);
+
+                Copy(form);
+
+                Assert.Equal("The web project has been installed.", Find<Label>(form, "lblInfo").Text);
+                Assert.Contains("VS2005", File.ReadAllText(Path.Combine(target, "Bin", "CMS.Blogs.dll")));
+                Assert.Contains("\"/project\"", File.ReadAllText(Path.Combine(target, "WebProject.sln")));
+                Assert.StartsWith("CU05-", TrialKey(Path.Combine(target, "web.config")));
+                Assert.Equal(config, File.ReadAllText(sandbox.Config));
+            }
+        }
+
+        [Fact]
+        public void InstallsToFTPServer()
+        {
+            using (InstallerSandbox sandbox = new InstallerSandbox())
+            using (MainForm form = OpenAtTarget("radFTP", "rad2008"))
+            {
+                string root = Path.Combine(sandbox.Root, "ftp");
+                Directory.CreateDirectory(root);
+                TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+                listener.Start();
+                int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+                listener.Stop();
+                Process server = Process.Start(new ProcessStartInfo("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p " + port + " -w -u user -P secret -d " + root) { UseShellExecute = false, RedirectStandardError = true });
+                try
+                {
+                    Type(form, "txtServer", "127.0.0.1");
+                    Type(form, "txtPort", port.ToString());
+                    Type(form, "txtUsername", "user");
+                    Type(form, "txtPassword", "wrong");
+                    Type(form, "txtFolder", "cms");
+                    for (DateTime end = DateTime.Now.AddSeconds(10); !Find<Label>(form, "lblError").Text.Contains("530") && (DateTime.Now < end); Thread.Sleep(100))
+                    {
+                        // Until the server listens, then with the wrong password
+                        Click(form, "btnNext");
+                    }
+                    Assert.Contains("Could not connect to the FTP server", Find<Label>(form, "lblError").Text);
+                    Type(form, "txtPassword", "secret");
+
+                    string log = Copy(form);
+
+                    Assert.DoesNotContain("does not exist", log);
+                    Assert.Equal("The web project has been installed.", Find<Label>(form, "lblInfo").Text);
+                    Assert.True(File.Exists(Path.Combine(root, "cms", "Default.aspx")));
+                    Assert.Contains("..\\cms\\", File.ReadAllText(Path.Combine(root, "cms", "WebProject.sln")));
+                    Assert.StartsWith("CU05-", TrialKey(Path.Combine(root, "cms", "web.config")));
+                }
+                finally
+                {
+                    server.Kill();
+                    server.WaitForExit();
+                }
+            }
+        }
+    }
+}
