@@ -52,20 +52,38 @@ namespace WebInstaller.Tests
         }
 
         /// <summary>
-        /// Clicks Next on the last step before copying, waits for the copy and goes to the result.
+        /// Clicks Next on the last step before copying, waits for the copy (clicking Cancel at its
+        /// first log line if asked) and goes to the result; returns the log.
         /// </summary>
-        private static string Copy(MainForm form)
+        private static string Copy(MainForm form, bool cancel = false)
         {
-            Click(form, "btnNext");
-            string log = "";
+            Find<Button>(form, "btnNext").PerformClick();
+            TextBox log = Find<TextBox>(form, "txtLog");
+            if (cancel)
+            {
+                log.TextChanged += delegate { Find<Button>(form, "btnCancel").PerformClick(); };
+            }
             Button next = Find<Button>(form, "btnNext");
             for (DateTime end = DateTime.Now.AddSeconds(60); !next.Enabled && (DateTime.Now < end); Thread.Sleep(10))
             {
                 Application.DoEvents();
-                log = Find<TextBox>(form, "txtLog").Text;
             }
+            string text = log.Text;
             Click(form, "btnNext");
-            return log;
+            return text;
+        }
+
+        internal static TreeNode FindNode(TreeNodeCollection nodes, string key)
+        {
+            foreach (TreeNode node in nodes)
+            {
+                TreeNode found = (node.Text == ResHelper.GetString(key)) ? node : FindNode(node.Nodes, key);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
         }
 
         private static string TrialKey(string webConfig)
@@ -181,6 +199,61 @@ namespace WebInstaller.Tests
                     server.Kill();
                     server.WaitForExit();
                 }
+            }
+        }
+
+        [Fact]
+        public void ModifiesInstallation()
+        {
+            using (InstallerSandbox sandbox = new InstallerSandbox())
+            {
+                string target = Path.Combine(sandbox.Root, "site");
+                Installer installer = new Installer { Target = TargetLocationEnum.VS2005, TargetDirectory = target, Components = "core;db;mod_blog", ProgressLog = new ConsoleProgressLog() };
+                Assert.True(installer.Install(null));
+                File.WriteAllText(Path.Combine(target, "Default.aspx"), "changed");
+
+                using (MainForm form = new MainForm())
+                {
+                    form.Show();
+                    Click(form, "btnNext");
+                    Find<RadioButton>(form, "radModify").Checked = true;
+                    Click(form, "btnNext");
+                    Click(form, "btnNext");
+                    Type(form, "txtFolder", target);
+                    Click(form, "btnNext");
+                    TreeView tree = Find<TreeView>(form, "elemTree");
+                    TreeNode blog = FindNode(tree.Nodes, "StepSelectComponents.Blog");
+                    Assert.True(blog.Checked && blog.NodeFont.Bold);
+                    Assert.False(FindNode(tree.Nodes, "StepSelectComponents.News").Checked);
+                    blog.Checked = false;
+                    FindNode(tree.Nodes, "StepSelectComponents.News").Checked = true;
+
+                    Copy(form);
+
+                    Assert.Equal("The installation has been modified.", Find<Label>(form, "lblInfo").Text);
+                }
+                Assert.False(File.Exists(Path.Combine(target, "Bin", "CMS.Blogs.dll")));
+                Assert.False(Directory.Exists(Path.Combine(target, "CMSModules", "Blogs")));
+                Assert.True(File.Exists(Path.Combine(target, "Bin", "CMS.Newsletter.dll")));
+                Assert.Equal("changed", File.ReadAllText(Path.Combine(target, "Default.aspx")));
+            }
+        }
+
+        [Fact]
+        public void CancelStopsTheCopy()
+        {
+            using (InstallerSandbox sandbox = new InstallerSandbox())
+            using (MainForm form = OpenAtTarget("radRemoteServer", "rad2008"))
+            {
+                string target = Path.Combine(sandbox.Root, "remote");
+                Directory.CreateDirectory(target);
+                Type(form, "txtFolder", target);
+
+                string log = Copy(form, true);
+
+                Assert.EndsWith(ResHelper.GetString("Installer.Cancelled"), log);
+                Assert.Equal(ResHelper.GetString("Steps.ErrorFinish"), Find<Label>(form, "lblInfo").Text);
+                Assert.Empty(Directory.GetFileSystemEntries(target));
             }
         }
     }
