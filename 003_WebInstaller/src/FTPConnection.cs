@@ -158,16 +158,28 @@ namespace WebInstaller
 
 
         /// <summary>
-        /// Uploads the local file with all occurrences of what replaced.
+        /// Replaces all occurrences of what in the remote file.
         /// </summary>
-        /// <param name="localFile">Local file</param>
+        /// <param name="localFile">Local file, the template where the remote file is missing</param>
         /// <param name="remoteFile">Remote file path from the user's root</param>
         /// <param name="what">Occurrences of this string will be replaced</param>
         /// <param name="replaceWith">Replaced by this string</param>
         public bool ReplaceInFile(string localFile, string remoteFile, string what, string replaceWith)
         {
-            string data = File.ReadAllText(localFile).Replace(what, replaceWith);
-            return UploadData(Encoding.UTF8.GetBytes(data), remoteFile, true);
+            string data;
+            try
+            {
+                // The uploaded copy keeps earlier replacements
+                using (StreamReader reader = new StreamReader(GetResponse(remoteFile, WebRequestMethods.Ftp.DownloadFile).GetResponseStream()))
+                {
+                    data = reader.ReadToEnd();
+                }
+            }
+            catch (WebException)
+            {
+                data = File.ReadAllText(localFile);
+            }
+            return UploadData(Encoding.UTF8.GetBytes(data.Replace(what, replaceWith)), remoteFile, true);
         }
 
 

@@ -37,7 +37,7 @@ namespace WebInstaller
         private string mTargetSolutionFile = "WebProject.sln";
         private string mTargetWebConfigFile = "web.config";
         private string localDirectory = Directory.GetCurrentDirectory();
-        private string mPort = "";
+        private string mPort = null;
         /// <summary>
         /// This is the divisor in AddProgress. Install and Uninstall only add to it, so it stays at
         /// least 1 and the percentage never divides by zero.
@@ -436,10 +436,11 @@ namespace WebInstaller
                         string formerDirectory = this.FTPConnection.CurrentDirectory;
                         try
                         {
-                            //execute copy_from_folder sources
-                            foreach (string sourceDir in sourceDirectories)
+                            //execute copy_from_folder sources into their destinations
+                            string[,] dirs = this.InstallerHelper.GetDirectories(this.Components, this.localDirectory, formerDirectory, this.Version.ToString());
+                            for (int i = 0; i < dirs.GetLength(0); i++)
                             {
-                                this.CopyDirectoryFTP(owner, this.localDirectory + sourceDir, formerDirectory);
+                                this.CopyDirectoryFTP(owner, dirs[i, 1], dirs[i, 0].Replace('\\', '/'));
                             }
                             //change current directory back
                             this.FTPConnection.CurrentDirectory = formerDirectory;

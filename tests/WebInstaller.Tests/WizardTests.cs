@@ -171,6 +171,7 @@ namespace WebInstaller.Tests
                 int port = ((IPEndPoint)listener.LocalEndpoint).Port;
                 listener.Stop();
                 Process server = Process.Start(new ProcessStartInfo("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p " + port + " -w -u user -P secret -d " + root) { UseShellExecute = false, RedirectStandardError = true });
+                server.BeginErrorReadLine(); // its log is read away, or a full pipe stops the server
                 try
                 {
                     Type(form, "txtServer", "127.0.0.1");
@@ -191,7 +192,9 @@ namespace WebInstaller.Tests
                     Assert.DoesNotContain("does not exist", log);
                     Assert.Equal("The web project has been installed.", Find<Label>(form, "lblInfo").Text);
                     Assert.True(File.Exists(Path.Combine(root, "cms", "Default.aspx")));
+                    Assert.True(File.Exists(Path.Combine(root, "cms", "App_Data", "Dictionaries", "en-US.dic")));
                     Assert.Contains("..\\cms\\", File.ReadAllText(Path.Combine(root, "cms", "WebProject.sln")));
+                    Assert.DoesNotContain("##PATH##", File.ReadAllText(Path.Combine(root, "cms", "WebProject.sln")));
                     Assert.StartsWith("CU05-", TrialKey(Path.Combine(root, "cms", "web.config")));
                 }
                 finally
