@@ -15,8 +15,10 @@ RUN="$ROOT/.run"
 mkdir -p "$RUN"
 export MONO_IOMAP=all
 export DISPLAY="${DISPLAY:-:99}"
-if ! [ -e "/tmp/.X11-unix/X${DISPLAY#:}" ]; then
-  Xvfb "$DISPLAY" -screen 0 1280x1024x24 -nolisten tcp >"$RUN/xvfb.log" 2>&1 &
+LOCK="/tmp/.X${DISPLAY#:}-lock"
+if ! { [ -f "$LOCK" ] && kill -0 "$(tr -d ' ' <"$LOCK")" 2>/dev/null; }; then
+  rm -f "$LOCK" "/tmp/.X11-unix/X${DISPLAY#:}"
+  setsid Xvfb "$DISPLAY" -screen 0 1280x1024x24 -nolisten tcp >"$RUN/xvfb.log" 2>&1 &
   sleep 1
 fi
 bash "$ROOT/stubs/SqlServer/start.sh"
