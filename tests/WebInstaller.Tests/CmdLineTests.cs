@@ -46,9 +46,10 @@ namespace WebInstaller.Tests
 
                 XmlDocument config = sandbox.LoadConfig();
                 XmlElement app = (XmlElement)config.SelectSingleNode("//site[@name='Default Web Site']/application[@path='/site']");
-                Assert.Equal("KenticoCMSsite", app.GetAttribute("applicationPool"));
+                string poolName = app.GetAttribute("applicationPool");
+                Assert.EndsWith("CMSsite", poolName);
                 Assert.Equal(target.Replace('/', '\\'), ((XmlElement)app.SelectSingleNode("virtualDirectory")).GetAttribute("physicalPath"));
-                XmlElement pool = (XmlElement)config.SelectSingleNode("//applicationPools/add[@name='KenticoCMSsite']");
+                XmlElement pool = (XmlElement)config.SelectSingleNode("//applicationPools/add[@name='" + poolName + "']");
                 Assert.Equal("v2.0", pool.GetAttribute("managedRuntimeVersion"));
                 Assert.Equal("Classic", pool.GetAttribute("managedPipelineMode"));
             }

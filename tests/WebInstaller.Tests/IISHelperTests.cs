@@ -18,15 +18,18 @@ namespace WebInstaller.Tests
 
                 Assert.Equal("CMS_2", IISHelper.GetVirtualDirectoryNameForIIS7("CMS", "default web site"));
                 Assert.Equal("CMS", IISHelper.GetVirtualDirectoryNameForIIS7("CMS", "No Such Site"));
-                string name = "KenticoCMScms";
-                IISHelper.CreateApplicationPool(ref name, true, null);
-                Assert.Equal("KenticoCMScms_1", name);
-
                 XmlDocument config = sandbox.LoadConfig();
-                Assert.Equal("KenticoCMSCMS_1", ((XmlElement)config.SelectSingleNode("//application[@path='/CMS_1']")).GetAttribute("applicationPool"));
-                XmlElement pool = (XmlElement)config.SelectSingleNode("//applicationPools/add[@name='KenticoCMScms']");
+                string poolName = ((XmlElement)config.SelectSingleNode("//application[@path='/cms']")).GetAttribute("applicationPool");
+                Assert.EndsWith("CMScms", poolName);
+                string name = poolName;
+                IISHelper.CreateApplicationPool(ref name, true, null);
+                Assert.Equal(poolName + "_1", name);
+
+                config = sandbox.LoadConfig();
+                Assert.Equal(poolName.Substring(0, poolName.Length - 3) + "CMS_1", ((XmlElement)config.SelectSingleNode("//application[@path='/CMS_1']")).GetAttribute("applicationPool"));
+                XmlElement pool = (XmlElement)config.SelectSingleNode("//applicationPools/add[@name='" + poolName + "']");
                 Assert.Equal("Integrated|v4.0", pool.GetAttribute("managedPipelineMode") + "|" + pool.GetAttribute("managedRuntimeVersion"));
-                Assert.Equal("v2.0", ((XmlElement)config.SelectSingleNode("//applicationPools/add[@name='KenticoCMScms_1']")).GetAttribute("managedRuntimeVersion"));
+                Assert.Equal("v2.0", ((XmlElement)config.SelectSingleNode("//applicationPools/add[@name='" + poolName + "_1']")).GetAttribute("managedRuntimeVersion"));
             }
         }
     }

@@ -127,8 +127,8 @@ namespace WebInstaller.Tests
                 Assert.Contains("\"/cms\"", File.ReadAllText(Path.Combine(target, "WebProject.sln")));
                 Assert.StartsWith("CU05-", TrialKey(Path.Combine(target, "web.config")));
                 XmlDocument config = sandbox.LoadConfig();
-                Assert.NotNull(config.SelectSingleNode("//site[@name='Default Web Site']/application[@path='/cms']"));
-                XmlElement pool = (XmlElement)config.SelectSingleNode("//applicationPools/add[@name='KenticoCMScms']");
+                XmlElement app = (XmlElement)config.SelectSingleNode("//site[@name='Default Web Site']/application[@path='/cms']");
+                XmlElement pool = (XmlElement)config.SelectSingleNode("//applicationPools/add[@name='" + app.GetAttribute("applicationPool") + "']");
                 Assert.Equal("v4.0", pool.GetAttribute("managedRuntimeVersion"));
                 Assert.Equal("Integrated", pool.GetAttribute("managedPipelineMode"));
                 Assert.NotNull(config.SelectSingleNode("//isapiCgiRestriction/add[contains(@path, 'v4.0') and @allowed='true']"));
