@@ -231,7 +231,7 @@ namespace WebInstaller
                                                            new string[]{@"\CMSModules\Staging", @"\CMSPages\SyncServer.asmx", @"\Bin\CMS.SyncService.*", @"\Bin\Microsoft.Web.Services3.dll.rename"}},                                              
                                             {SPELL_ENGB, @"\App_Data\Dictionaries",
                                                          new string[]{@"\Dictionaries\en-GB.dic", @"\Dictionaries\en-US.dic"}, 
-                                                         @"\App_Data\Dictionaries\en-us.dic", 
+                                                         @"\App_Data\Dictionaries\en-US.dic", 
                                                          new string[]{""}}                                              
         };
 

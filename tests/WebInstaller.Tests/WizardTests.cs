@@ -211,7 +211,7 @@ namespace WebInstaller.Tests
             using (InstallerSandbox sandbox = new InstallerSandbox())
             {
                 string target = Path.Combine(sandbox.Root, "site");
-                Installer installer = new Installer { Target = TargetLocationEnum.VS2005, TargetDirectory = target, Components = "core;db;mod_blog", ProgressLog = new ConsoleProgressLog() };
+                Installer installer = new Installer { Target = TargetLocationEnum.VS2005, TargetDirectory = target, Components = "core;db;mod_blog;spell_engb", ProgressLog = new ConsoleProgressLog() };
                 Assert.True(installer.Install(null));
                 File.WriteAllText(Path.Combine(target, "Default.aspx"), "changed");
 
@@ -227,6 +227,8 @@ namespace WebInstaller.Tests
                     TreeView tree = Find<TreeView>(form, "elemTree");
                     TreeNode blog = FindNode(tree.Nodes, "StepSelectComponents.Blog");
                     Assert.True(blog.Checked && blog.NodeFont.Bold);
+                    TreeNode dictionary = FindNode(tree.Nodes, "StepSelectComponents.SEnGb");
+                    Assert.True(dictionary.Checked && dictionary.NodeFont.Bold);
                     Assert.False(FindNode(tree.Nodes, "StepSelectComponents.News").Checked);
                     blog.Checked = false;
                     FindNode(tree.Nodes, "StepSelectComponents.News").Checked = true;
