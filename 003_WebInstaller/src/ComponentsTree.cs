@@ -770,8 +770,9 @@ namespace WebInstaller
                 }
                 else
                 {
-                    e.Cancel = false;
-                    e.Node.Checked = !e.Node.Checked;
+                    // A click or key press on a grey node is cancelled, so its check stays; a
+                    // change made from code (Action Unknown) goes ahead.
+                    e.Cancel = (e.Action != TreeViewAction.Unknown);
                 }
             }
 

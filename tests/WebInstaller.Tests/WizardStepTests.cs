@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using WebInstaller;
 using Xunit;
@@ -55,6 +56,16 @@ namespace WebInstaller.Tests
             return tree;
         }
 
+        /// <summary>
+        /// Clicks the node's check box as Mono's TreeView receives a click: at its MouseDown.
+        /// </summary>
+        private static void ClickCheckBox(TreeNode node)
+        {
+            node.EnsureVisible();
+            MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, node.Bounds.Left - 9, node.Bounds.Top + 2, 0);
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(node.TreeView, new object[] { click });
+        }
+
         [Fact]
         public void CommunityModulesFollowTheirParent()
         {
@@ -64,11 +75,17 @@ namespace WebInstaller.Tests
                 TreeNode comm = WizardTests.FindNode(nodes, "StepSelectComponents.Comm");
                 TreeNode friends = WizardTests.FindNode(nodes, "StepSelectComponents.Friends");
                 TreeNode forum = WizardTests.FindNode(nodes, "StepSelectComponents.Forum");
+                TreeNode db = WizardTests.FindNode(nodes, "StepSelectComponents.DBSscripts");
                 Assert.Equal(Color.Gray, forum.ForeColor);
+                ClickCheckBox(db);
+                Assert.True(db.Checked);
+                ClickCheckBox(comm);
+                Assert.True(comm.Checked);
 
-                comm.Checked = true;
                 Assert.True(friends.Checked && forum.Checked);
                 Assert.Equal(Color.Gray, forum.ForeColor);
+                ClickCheckBox(forum);
+                Assert.True(forum.Checked);
                 friends.Checked = false;
                 Assert.True(friends.Checked);
 
