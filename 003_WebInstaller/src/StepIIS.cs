@@ -103,7 +103,9 @@ namespace WebInstaller
             Installer.AllowISAPIandCGI = false;
 
             string version = IISHelper.GetFrameworkVersion(Installer.Version.ToString());
-            if (IISHelper.IsIIS7 && !IISHelper.IsISAPIandCGIAllowed(version))
+            // The installer allows ISAPI/CGI only when it creates a virtual directory, so a root
+            // installation is not asked.
+            if (!chckRoot.Checked && IISHelper.IsIIS7 && !IISHelper.IsISAPIandCGIAllowed(version))
             {
                 ArrayList changes = IISHelper.AllowISAPIandCGI(version, true, true);
                 if (changes.Count > 0)

@@ -48,6 +48,37 @@ namespace WebInstaller.Tests
             }
         }
 
+        [Fact]
+        public void RootInstallationIsNotAskedAboutISAPIandCGI()
+        {
+            using (InstallerSandbox sandbox = new InstallerSandbox())
+            using (StepIIS iis = new StepIIS { Installer = new Installer { Version = VersionEnum.VS2010 } })
+            {
+                bool asked = false;
+                Timer timer = new Timer { Interval = 50 };
+                timer.Tick += delegate
+                {
+                    foreach (Form dialog in Application.OpenForms)
+                    {
+                        if (dialog is StepIISConfirm)
+                        {
+                            asked = true;
+                            dialog.Close();
+                            break;
+                        }
+                    }
+                };
+                timer.Start();
+                iis.ShowStep();
+                WizardTests.Find<TextBox>(iis, "txtFolder").Text = Directory.CreateDirectory(Path.Combine(sandbox.Root, "cms")).FullName;
+                WizardTests.Find<CheckBox>(iis, "chckRoot").Checked = true;
+
+                Assert.Null(iis.CheckStep());
+                timer.Stop();
+                Assert.False(asked || iis.Installer.AllowISAPIandCGI);
+            }
+        }
+
         private static ComponentsTree CreateTree()
         {
             ComponentsTree tree = new ComponentsTree();
