@@ -55,20 +55,11 @@ namespace WebInstaller.Tests
             using (StepIIS iis = new StepIIS { Installer = new Installer { Version = VersionEnum.VS2010 } })
             {
                 bool asked = false;
-                Timer timer = new Timer { Interval = 50 };
-                timer.Tick += delegate
+                Timer timer = WizardTests.WhenConfirmOpens(delegate (Form dialog)
                 {
-                    foreach (Form dialog in Application.OpenForms)
-                    {
-                        if (dialog is StepIISConfirm)
-                        {
-                            asked = true;
-                            dialog.Close();
-                            break;
-                        }
-                    }
-                };
-                timer.Start();
+                    asked = true;
+                    dialog.Close();
+                });
                 iis.ShowStep();
                 WizardTests.Find<TextBox>(iis, "txtFolder").Text = Directory.CreateDirectory(Path.Combine(sandbox.Root, "cms")).FullName;
                 WizardTests.Find<CheckBox>(iis, "chckRoot").Checked = true;

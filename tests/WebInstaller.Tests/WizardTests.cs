@@ -73,6 +73,29 @@ namespace WebInstaller.Tests
             return text;
         }
 
+        /// <summary>
+        /// Hands the ISAPI and CGI dialog (StepIISConfirm) to the action once it opens; the returned
+        /// timer watches for it until stopped.
+        /// </summary>
+        internal static System.Windows.Forms.Timer WhenConfirmOpens(Action<Form> action)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                foreach (Form dialog in Application.OpenForms)
+                {
+                    if (dialog is StepIISConfirm)
+                    {
+                        timer.Stop();
+                        action(dialog);
+                        break;
+                    }
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
         internal static TreeNode FindNode(TreeNodeCollection nodes, string key)
         {
             foreach (TreeNode node in nodes)
@@ -104,21 +127,11 @@ namespace WebInstaller.Tests
                 Type(form, "txtFolder", target);
                 Find<RadioButton>(form, "radIntegrated").Checked = true;
                 // The ISAPI and CGI restrictions of .NET 4 are not allowed: accept the listed changes
-                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
-                timer.Tick += delegate
+                WhenConfirmOpens(delegate (Form dialog)
                 {
-                    foreach (Form dialog in Application.OpenForms)
-                    {
-                        if (dialog is StepIISConfirm)
-                        {
-                            timer.Stop();
-                            Assert.Contains("v4.0.30319", Find<ListBox>(dialog, "lstChanges").Items[0].ToString());
-                            Find<Button>(dialog, "btnOk").PerformClick();
-                            break;
-                        }
-                    }
-                };
-                timer.Start();
+                    Assert.Contains("v4.0.30319", Find<ListBox>(dialog, "lstChanges").Items[0].ToString());
+                    Find<Button>(dialog, "btnOk").PerformClick();
+                });
 
                 Copy(form);
 
