@@ -529,7 +529,7 @@ namespace WebInstaller
                         }
                     }
 
-                    SetComponents("mod_comm", updateParent, defaultDone, "", null);
+                    SetComponents(";mod_comm;", updateParent, defaultDone, "", null);
                     // When Comm is done, its children are disabled; otherwise all of them are
                     // enabled. Friends and Groups stay gray either way and still follow Comm.
                     for (int i = 0; i < updateParent.Nodes.Count; i++)

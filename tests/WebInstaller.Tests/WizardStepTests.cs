@@ -142,6 +142,11 @@ namespace WebInstaller.Tests
 
                 tree.DeselectComponents("mod_blog", "", null);
                 Assert.DoesNotContain("mod_blog", tree.GetSelectedComponents());
+
+                // Community is checked only while all of its modules are
+                tree.SelectComponents(tree.GetAllComponents(), "", null);
+                tree.DeselectComponents("mod_form", "", null);
+                Assert.DoesNotContain("mod_comm", tree.GetSelectedComponents());
             }
         }
     }
