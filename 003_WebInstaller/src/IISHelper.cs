@@ -187,10 +187,9 @@ namespace WebInstaller
                             siteIP = "80";
                         }
                     }
-                    // Hashtable.Add throws ArgumentException on a key already present. The table
-                    // is static and kept across calls, so a site name can be added only once per
-                    // process.
-                    Ports.Add(name, siteIP);
+                    // The table is static and kept across calls, so a later call replaces the
+                    // site's port.
+                    Ports[name] = siteIP;
                 }
             }
             else
@@ -240,14 +239,15 @@ namespace WebInstaller
                                 string siteIP = "80";
                                 try
                                 {
-                                    siteIP = cursor.Trim(':');
+                                    // Bindings have the form "address:port:host", as on IIS7.
+                                    siteIP = cursor.Split(':')[1];
                                     Convert.ToInt32(siteIP);
                                 }
                                 catch
                                 {
                                     siteIP = "80";
                                 }
-                                Ports.Add(name, siteIP);
+                                Ports[name] = siteIP;
                             }
                         }
                     }
@@ -323,8 +323,9 @@ namespace WebInstaller
                 // Save the properties to the IIS metabase
                 vDir.CommitChanges();
             }
-            catch
+            catch (Exception ex)
             {
+                throw new Exception("[IISHelper.CreateVD]: " + ex.Message, ex);
             }
             finally
             {
@@ -407,8 +408,10 @@ namespace WebInstaller
             pool.ManagedRuntimeVersion = version;
             pool.ProcessModel.IdentityType = ProcessModelIdentityType.NetworkService;
 
-            // Committing here saves the pool before any application refers to it.
+            // Committing here saves the pool before any application refers to it. A committed
+            // manager is read only, so the next change gets a new one.
             ServerManager.CommitChanges();
+            mServerManager = null;
         }
 
 
@@ -523,6 +526,7 @@ namespace WebInstaller
 
             // This commit saves the new application; the pool was already committed separately.
             ServerManager.CommitChanges();
+            mServerManager = null;
         }
 
 
@@ -556,10 +560,12 @@ namespace WebInstaller
         {
             try
             {
-                DirectoryEntry vDir = new DirectoryEntry(IISpath + "/Root/" + virtName);
-                // Reading Name binds to the metabase; a missing path throws, and the catch returns
-                // false.
-                return vDir.Name == virtName;
+                using (DirectoryEntry vDir = new DirectoryEntry(IISpath + "/Root/" + virtName))
+                {
+                    // Reading Name binds to the metabase; a missing path throws, and the catch
+                    // returns false.
+                    return vDir.Name == virtName;
+                }
             }
             catch
             {
@@ -577,13 +583,13 @@ namespace WebInstaller
         /// <param name="virtdirName">Virtual directory name to create</param>
         public static string CreateVirtualDirectory(string siteName, string IISpath, string diskPath, string virtdirName)
         {
-            // The free name is chosen through the IIS6 metabase path, and that name is returned on
-            // both branches.
+            // The free name is chosen through the IIS6 metabase path, and that name is created and
+            // returned on both branches.
             string resultName = GetSafeVirtDirName(IISpath, virtdirName);
             // Create virtual directory
             if (IsIIS7)
             {
-                CreateVDIIS7(siteName, diskPath, virtdirName);
+                CreateVDIIS7(siteName, diskPath, resultName);
             }
             else
             {
@@ -689,6 +695,7 @@ namespace WebInstaller
                     if (!checkOnly)
                     {
                         ServerManager.CommitChanges();
+                        mServerManager = null;
                     }
                 }
             }

@@ -60,7 +60,7 @@ namespace WebInstaller
         #region "Public methods"
 
         /// <summary>
-        /// Loads the web sites the first time the step is shown (IISHelper keeps their ports once).
+        /// Loads the web sites the first time the step is shown.
         /// </summary>
         public override void ShowStep()
         {

@@ -48,11 +48,20 @@ namespace Microsoft.Web.Administration
         }
 
         /// <summary>
-        /// Saves the changes into applicationHost.config.
+        /// Saves the changes into applicationHost.config. As with IIS's, the manager is read only
+        /// afterwards: further changes need a new ServerManager.
         /// </summary>
         public void CommitChanges()
         {
             mDocument.Save(mPath);
+            mDocument.NodeChanging += ReadOnly;
+            mDocument.NodeInserting += ReadOnly;
+            mDocument.NodeRemoving += ReadOnly;
+        }
+
+        private static void ReadOnly(object sender, XmlNodeChangedEventArgs e)
+        {
+            throw new InvalidOperationException("The configuration is read only, because it has been committed. Use a new ServerManager to change it.");
         }
     }
 }
