@@ -567,7 +567,8 @@ namespace WebInstaller
                 foreach (DstSrcItem item in mDstSrcTab)
                 {
                     string code = item.CodeName;
-                    if (String.IsNullOrEmpty(startsWith) || code.StartsWith(startsWith, StringComparison.CurrentCultureIgnoreCase))
+                    // A code of several items (a template's folders) is listed once.
+                    if ((String.IsNullOrEmpty(startsWith) || code.StartsWith(startsWith, StringComparison.CurrentCultureIgnoreCase)) && !(separator + result).Contains(separator + code + separator))
                     {
                         // Check module existence
                         if (item.ModuleFile != null)
@@ -594,7 +595,8 @@ namespace WebInstaller
                 foreach (DstSrcItem item in mDstSrcTab)
                 {
                     string code = item.CodeName;
-                    if (String.IsNullOrEmpty(startsWith) || code.StartsWith(startsWith, StringComparison.CurrentCultureIgnoreCase))
+                    // A code of several items (a template's folders) is listed once.
+                    if ((String.IsNullOrEmpty(startsWith) || code.StartsWith(startsWith, StringComparison.CurrentCultureIgnoreCase)) && !(separator + result).Contains(separator + code + separator))
                     {
                         result += code + separator;
                     }
@@ -733,10 +735,9 @@ namespace WebInstaller
                         {
                             foreach (string remPath in remove)
                             {
-                                // Null entries are skipped. The empty-string entry of SPELL_ENGB
-                                // still passes and becomes baseDstPath + "\", the destination root
-                                // itself.
-                                if (remPath != null)
+                                // Null and empty entries are skipped, so the empty entry of
+                                // SPELL_ENGB does not become the destination root itself.
+                                if (!String.IsNullOrEmpty(remPath))
                                 {
                                     removeList.Add(baseDstPath + "\\" + remPath.TrimStart('\\'));
                                 }

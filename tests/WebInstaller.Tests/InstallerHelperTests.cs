@@ -14,7 +14,7 @@ namespace WebInstaller.Tests
             InstallerHelper helper = new InstallerHelper(Package);
 
             // BlankSite, "default" and the en-GB/en-US dictionaries are in the fixed table, so the scan skips them
-            Assert.Equal("templ_bs;templ_CorporateSite;templ_CorporateSite;", helper.GetListOfSites());
+            Assert.Equal("templ_bs;templ_CorporateSite;", helper.GetListOfSites());
             Assert.Equal("ui_enen;ui_de-de;", helper.GetListOfCultures());
             Assert.Equal("spell_engb;spell_de-DE.dic;", helper.GetListOfDictionaries());
             Assert.StartsWith("core;cnth;db;templ_bs;ui_enen;mod_biz;", helper.GetComponentsToInstall());
@@ -37,6 +37,7 @@ namespace WebInstaller.Tests
                 System.Array.ConvertAll(helper.GetSourceDirectories("core;templ_CorporateSite", "", "2005"), path => path.Replace('/', '\\')));
             Assert.Equal(new[] { @"C:\site\CMSModules\Polls", @"C:\site\CMSWebParts\Polls", @"C:\site\Bin\CMS.Polls.dll", @"C:\site\Bin\CMS.Polls.xml" },
                 helper.GetDirectoriesToRemove("mod_poll", @"C:\site\"));
+            Assert.Empty(helper.GetDirectoriesToRemove("spell_engb", @"C:\site\"));
         }
 
         [Fact]
