@@ -358,6 +358,7 @@ namespace WebInstaller
                 if ((!Directory.Exists(dir)) && (!File.Exists(dir)))
                 {
                     this.ProgressLog.LogEvent("[Installer.Install]: Source directory or file " + dir + " does not exist.");
+                    this.mRunning = false;
                     return result;
                 }
             }
@@ -566,7 +567,12 @@ namespace WebInstaller
             if (dirsToRemove != null)
             {
                 this.ProgressLog.LogEvent(ResHelper.GetString("Installer.RemovingFiles"));
-                DeleteDirectories(dirsToRemove);
+                string error = DeleteDirectories(dirsToRemove);
+                if (error != null)
+                {
+                    this.ProgressLog.LogEvent(error);
+                    result = false;
+                }
             }
 
             if (this.mCancel)
@@ -633,7 +639,7 @@ namespace WebInstaller
                     {
                         // Because && short-circuits, copying stops at the first failed directory,
                         // and the remaining entries are skipped.
-                        copied = copied && this.CopyDirectoryLocal(dirs[i, 1], dirs[i, 0]);
+                        copied = copied && this.CopyDirectoryLocal(dirs[i, 1], dirs[i, 0], overwrite);
                     }
 
                     // The solution file is rewritten in UTF-8 whatever its original encoding was.
@@ -1018,7 +1024,11 @@ namespace WebInstaller
                         t = new DirectoryInfo(targetDirectory);
                     }
                     string targetFilename = t.FullName + "\\" + Path.GetFileName(sourceDirectory);
-                    File.Copy(sourceDirectory, targetFilename, overwrite);
+                    // Without overwrite, a file already in the target is kept.
+                    if (overwrite || !File.Exists(targetFilename))
+                    {
+                        File.Copy(sourceDirectory, targetFilename, overwrite);
+                    }
                     this.ProgressLog.SetProgress(AddProgress(1));
                     return true;
                 }
@@ -1062,7 +1072,10 @@ namespace WebInstaller
                         }
                         string temppath = file.FullName;
                         string tempdest = dir2.FullName + "\\" + file.Name;
-                        File.Copy(temppath, tempdest, overwrite);
+                        if (overwrite || !File.Exists(tempdest))
+                        {
+                            File.Copy(temppath, tempdest, overwrite);
+                        }
                     }
                     // Progress is added once per directory, after all its files are copied,
                     // matching the per-file count from GetFilesCount.
@@ -1073,9 +1086,7 @@ namespace WebInstaller
                         string temppath = subdir.FullName;
                         string tempdest = dir2.FullName + "\\" + subdir.Name;
                         this.ProgressLog.LogEvent(string.Format(ResHelper.GetString("Installer.LogCopyDirectory"), temppath.Replace(@"\\", @"\"), tempdest.Replace(@"\\", @"\")));
-                        // Subdirectories are copied with the two-argument overload, which always
-                        // overwrites regardless of this call's overwrite flag.
-                        if (!this.CopyDirectoryLocal(temppath, tempdest))
+                        if (!this.CopyDirectoryLocal(temppath, tempdest, overwrite))
                         {
                             return false;
                         }
@@ -1141,11 +1152,11 @@ namespace WebInstaller
 
                 string temppath = file.FullName;
                 string tempdest = remoteDirectory + "/" + file.Name;
-                // A failed upload is only logged. The copy continues, and the run can still report
-                // success.
+                // A failed upload is logged and stops the copy, so the run reports failure.
                 if (!this.FTPConnection.UploadFile(temppath, tempdest, true))
                 {
                     this.ProgressLog.LogEvent(string.Format(ResHelper.GetString("Installer.LogErrorCopyFileFTP"), temppath, this.FTPConnection.ServerUrl + tempdest));
+                    throw new Exception();
                 }
             }
             this.ProgressLog.SetProgress(this.AddProgress(files.Length));

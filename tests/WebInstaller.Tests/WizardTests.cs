@@ -209,6 +209,11 @@ namespace WebInstaller.Tests
                     Assert.Contains("..\\cms\\", File.ReadAllText(Path.Combine(root, "cms", "WebProject.sln")));
                     Assert.DoesNotContain("##PATH##", File.ReadAllText(Path.Combine(root, "cms", "WebProject.sln")));
                     Assert.StartsWith("CU05-", TrialKey(Path.Combine(root, "cms", "web.config")));
+
+                    // A file that cannot be uploaded (a folder of its name is in the way) fails the installation
+                    Directory.CreateDirectory(Path.Combine(root, "cms2", "Default.aspx"));
+                    Installer installer = new Installer { Target = TargetLocationEnum.FTP, Components = "core", ProgressLog = new ConsoleProgressLog(), FTPConnection = new FTPConnection("127.0.0.1", port, "user", "secret", "cms2") };
+                    Assert.False(installer.Install(null));
                 }
                 finally
                 {
@@ -227,6 +232,8 @@ namespace WebInstaller.Tests
                 Installer installer = new Installer { Target = TargetLocationEnum.VS2005, TargetDirectory = target, Components = "core;db;mod_blog;spell_engb", ProgressLog = new ConsoleProgressLog() };
                 Assert.True(installer.Install(null));
                 File.WriteAllText(Path.Combine(target, "Default.aspx"), "changed");
+                Directory.CreateDirectory(Path.Combine(target, "CMSModules", "Newsletters"));
+                File.WriteAllText(Path.Combine(target, "CMSModules", "Newsletters", "Default.aspx"), "kept");
 
                 using (MainForm form = new MainForm())
                 {
@@ -254,6 +261,7 @@ namespace WebInstaller.Tests
                 Assert.False(Directory.Exists(Path.Combine(target, "CMSModules", "Blogs")));
                 Assert.True(File.Exists(Path.Combine(target, "Bin", "CMS.Newsletter.dll")));
                 Assert.Equal("changed", File.ReadAllText(Path.Combine(target, "Default.aspx")));
+                Assert.Equal("kept", File.ReadAllText(Path.Combine(target, "CMSModules", "Newsletters", "Default.aspx")));
             }
         }
 
