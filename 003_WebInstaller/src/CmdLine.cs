@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Text.RegularExpressions;
 namespace WebInstaller
 {
     public class ConsoleProgressLog : IProgressLog
@@ -114,9 +115,8 @@ namespace WebInstaller
                         if (arg.StartsWith("-d", StringComparison.InvariantCultureIgnoreCase))
                         {
                             targetPath = arg.Substring(2);
-                            // The "$build$" check is case-insensitive but Replace is
-                            // case-sensitive, so only the exact lowercase token gets substituted;
-                            // a null build version leaves the token in the path.
+                            // The "$build$" token is found and replaced in any case; a null build
+                            // version leaves the token in the path.
                             if (targetPath.ToLower().Contains("$build$"))
                             {
                                 var buildVersion = install.InstallerHelper.GetBuildVersion();
@@ -124,7 +124,7 @@ namespace WebInstaller
                                 {
                                     // Dots in the build version become underscores, so a version
                                     // of 7.0.1 turns "-dc:\sites\$build$" into "-dc:\sites\7_0_1".
-                                    targetPath = targetPath.Replace("$build$", buildVersion.Replace('.', '_'));
+                                    targetPath = Regex.Replace(targetPath, Regex.Escape("$build$"), buildVersion.Replace('.', '_'), RegexOptions.IgnoreCase);
                                 }
                             }
                         }
