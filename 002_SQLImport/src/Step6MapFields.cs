@@ -126,7 +126,7 @@ namespace SQLImport
 			//Zoznam stlpcov do combobox-u
 			foreach (DataColumn dc in cls.DataRow.Table.Columns)
 			{
-				if (Importer.PrimaryKeyTarget.ToLower() != dc.ColumnName.ToLower())
+				if ((Importer.PrimaryKeyTarget == null) || (Importer.PrimaryKeyTarget.ToLower() != dc.ColumnName.ToLower()))
 				{
 					targSource[i] = dc.ColumnName;
 					i++;

@@ -136,6 +136,20 @@ namespace SQLImport.Tests
 		}
 
 		[Fact]
+		public void MappingIsBuiltWithoutATargetPrimaryKey()
+		{
+			ImportEngine import = new ImportEngine { DocumentType = "demo.product", SourceColumns = new[] { "name" }, PrimaryKeyTarget = null };
+			using (Step6MapFields step = new Step6MapFields { Importer = import })
+			{
+				step.CheckChanges();
+
+				DataGridView grid = (DataGridView)step.Controls.Find("dataGridView1", true)[0];
+				Assert.Equal("name", grid.Rows[0].Cells[1].Value);
+				Assert.Contains("productname", ((DataGridViewComboBoxColumn)grid.Columns["Grid_Target"]).Items.Cast<object>());
+			}
+		}
+
+		[Fact]
 		public void FailingRowRollsBackTheWholeImportAndShowsItsMessage()
 		{
 			GoToSummary("SELECT name, CASE WHEN name = 'Table' THEN 'no price' ELSE CAST(price AS varchar(20)) END AS price, imagefile FROM products",
