@@ -331,6 +331,7 @@ namespace SQLImport
                             }
                         }
                     }
+                    reader.Close();
                 }
             }
 
@@ -581,15 +582,18 @@ namespace SQLImport
                 RegistryKey rkRoot = Registry.ClassesRoot;
                 RegistryKey rkMimeDB = rkRoot.OpenSubKey("MIME\\Database\\Content Type");
                 string[] contentTypes = rkMimeDB.GetSubKeyNames();
+                rkMimeDB.Close();
                 foreach (string contentType in contentTypes)
                 {
-                    RegistryKey rkContentType =
-                        rkRoot.OpenSubKey("MIME\\Database\\Content Type\\" + contentType);
-                    if ((rkContentType.GetValue("Extension") != null) &&
-                        (rkContentType.GetValue("Extension").ToString().ToLower() ==
-                        filenameExtension.ToLower()))
+                    using (RegistryKey rkContentType =
+                        rkRoot.OpenSubKey("MIME\\Database\\Content Type\\" + contentType))
                     {
-                        return contentType;
+                        if ((rkContentType.GetValue("Extension") != null) &&
+                            (rkContentType.GetValue("Extension").ToString().ToLower() ==
+                            filenameExtension.ToLower()))
+                        {
+                            return contentType;
+                        }
                     }
                 }
             }
