@@ -85,6 +85,9 @@ namespace ProductList
 
     private IDictionary<string, string> appParameters = null;
 
+    // The client of the latest products request; replies of earlier requests are ignored.
+    private ProductListSoapClient productsClient = null;
+
     public Page(IDictionary<string, string> parameters)
     {
       appParameters = parameters;
@@ -99,6 +102,7 @@ namespace ProductList
       // CategoryPath. The Completed handler is attached after the call starts; this works because
       // the async result is delivered through the UI thread's dispatcher, which this constructor
       // is still holding.
+      productsClient = client;
       client.GetProductsAsync("");
       client.GetProductsCompleted += new EventHandler<GetProductsCompletedEventArgs>(client_GetProductsCompleted);
       client.GetCategoriesAsync();
@@ -108,10 +112,14 @@ namespace ProductList
 
     void client_GetCategoriesCompleted(object sender, GetCategoriesCompletedEventArgs e)
     {
-      // On a failed call the picker stays empty and no error is shown.
+      // On a failed call the picker stays empty and the error is shown.
       if (e.Error == null)
       {
         FillCategories(e.Result);
+      }
+      else
+      {
+        MessageBox.Show(e.Error.Message);
       }
     }
 
@@ -119,8 +127,13 @@ namespace ProductList
 
     void client_GetProductsCompleted(object sender, GetProductsCompletedEventArgs e)
     {
+      if (sender != productsClient) {
+        return;
+      }
       if (e.Error == null) {
         DisplayProducts(e.Result);
+      } else {
+        MessageBox.Show(e.Error.Message);
       }
     }
 
@@ -174,8 +187,9 @@ namespace ProductList
       {
         client.Endpoint.Address = new System.ServiceModel.EndpointAddress(appParameters["endpoint"]);
       }
-      // Each selection creates its own client, so replies can arrive out of order and the last
-      // reply to come back is the one shown, not necessarily the latest choice.
+      // Each selection creates its own client, so replies can arrive out of order; only the reply
+      // to the latest choice is shown.
+      productsClient = client;
       client.GetProductsAsync(((CategoryInfo)drpCategories.SelectedItem).CategoryPath);
       client.GetProductsCompleted += new EventHandler<GetProductsCompletedEventArgs>(client_GetProductsCompleted);
     }
