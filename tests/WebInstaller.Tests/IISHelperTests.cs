@@ -13,6 +13,7 @@ namespace WebInstaller.Tests
             using (InstallerSandbox sandbox = new InstallerSandbox())
             {
                 Assert.Equal(IISHelper.GetWebSites("localhost").Rows.Count, IISHelper.GetWebSites("localhost").Rows.Count);
+                Assert.Equal("80", new Installer { SiteName = "Default Web Site" }.Port);
                 Assert.Equal("CMS", IISHelper.GetVirtualDirectoryNameForIIS7("CMS", "Default Web Site"));
                 IISHelper.CreateVDIIS7("Default Web Site", sandbox.Root, "cms", true, false, "v4.0");
                 IISHelper.CreateVDIIS7("Default Web Site", sandbox.Root, "CMS_1", true, true, "");
