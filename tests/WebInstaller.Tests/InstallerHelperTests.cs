@@ -46,13 +46,14 @@ namespace WebInstaller.Tests
             string site = Path.Combine(Path.GetTempPath(), "wi-installed-" + System.Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(site, "Bin"));
             Directory.CreateDirectory(Path.Combine(site, "CMSModules", "BizForms"));
+            Directory.CreateDirectory(Path.Combine(site, "App_Data", "Templates", "CorporateSite", "Data"));
             File.WriteAllText(Path.Combine(site, "Bin", "CMS.Blogs.dll"), "");
             try
             {
                 string installed = new InstallerHelper(Package).GetInstalledComponents(site);
 
-                // core has no module file; the empty BizForms folder does not count
-                Assert.Equal("core;mod_blog;", installed);
+                // core has no module file; the empty BizForms folder does not count; a template of two folders is listed once
+                Assert.Equal("core;mod_blog;templ_CorporateSite;", installed);
             }
             finally
             {
