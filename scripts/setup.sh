@@ -16,9 +16,10 @@ mkdir -p "$RUN"
 export MONO_IOMAP=all
 export DISPLAY="${DISPLAY:-:99}"
 LOCK="/tmp/.X${DISPLAY#:}-lock"
-if ! { [ -f "$LOCK" ] && kill -0 "$(tr -d ' ' <"$LOCK")" 2>/dev/null; }; then
+# A lock left by an earlier boot may name a process id that another program now has.
+if [[ "$(cat "/proc/$(tr -d ' ' 2>/dev/null <"$LOCK")/comm" 2>/dev/null)" != X* ]]; then
   rm -f "$LOCK" "/tmp/.X11-unix/X${DISPLAY#:}"
   setsid Xvfb "$DISPLAY" -screen 0 1280x1024x24 -nolisten tcp >"$RUN/xvfb.log" 2>&1 &
-  sleep 1
+  for _ in $(seq 50); do [ -S "/tmp/.X11-unix/X${DISPLAY#:}" ] && break; sleep 0.2; done
 fi
 bash "$ROOT/stubs/SqlServer/start.sh"
