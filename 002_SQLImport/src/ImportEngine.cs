@@ -367,7 +367,7 @@ namespace SQLImport
             SourceConnectionString = SettingsHelper.ConnectionStrings["SourceConnectionString"].ToString();
             TargetConnectionString = SettingsHelper.ConnectionStrings["CMSConnectionString"].ToString();
             string DiskPath = "";
-            string attachmentKeys = "";
+            string attachmentPath = "";
 
             // Trailing backslash is removed so that joining it with a path that starts with "\"
             // gives a single separator.
@@ -398,7 +398,7 @@ namespace SQLImport
 
 
             int processedRows = 0;
-            bool roolback = false;
+            bool rollback = false;
             tree.Connection.ConnectionString = TargetConnectionString;
             using (CMSTransactionScope scope = new CMSTransactionScope(tree.Connection))
             {
@@ -439,7 +439,7 @@ namespace SQLImport
                                 // must have at least as many entries as MapField has rows.
                                 for (int i = 0; i <= MapField.GetUpperBound(0); i++)
                                 {
-                                    attachmentKeys = "";
+                                    attachmentPath = "";
                                     if (FileImport[i] == false)
                                     {
                                         newNode.SetValue(MapField[i, 1], drRow[MapField[i, 0]]);
@@ -457,27 +457,27 @@ namespace SQLImport
                                 newNode.Insert(ParentNodeID);
                                 for (int i = 0; i <= MapField.GetUpperBound(0); i++)
                                 {
-                                    attachmentKeys = "";
+                                    attachmentPath = "";
                                     if (FileImport[i] == true)
                                     {
-                                        attachmentKeys = ValidationHelper.GetString(drRow[MapField[i, 0]], "");
+                                        attachmentPath = ValidationHelper.GetString(drRow[MapField[i, 0]], "");
                                         
                                         //The image path starts with \ ?
-                                        if (!attachmentKeys.StartsWith("\\")){
-                                            attachmentKeys = "\\" + attachmentKeys;
+                                        if (!attachmentPath.StartsWith("\\")){
+                                            attachmentPath = "\\" + attachmentPath;
                                         }
                                         //generates the full path for image file
-                                        attachmentKeys = DiskPath + attachmentKeys;
+                                        attachmentPath = DiskPath + attachmentPath;
 
                                         // A missing file is not an error. The row still succeeds
                                         // with the field left null.
-                                        if (File.Exists(attachmentKeys))
+                                        if (File.Exists(attachmentPath))
                                         {
-                                            FileInfo fileinfo = new FileInfo(attachmentKeys);
+                                            FileInfo fileinfo = new FileInfo(attachmentPath);
                                             Guid newGuid = Guid.NewGuid();
                                             AttachmentInfo attachment = new AttachmentInfo(tree.Connection);
                                             AttachmentManager attachmentManager = new AttachmentManager(tree.Connection);
-                                            attachment.AttachmentBinary = File.ReadAllBytes(attachmentKeys);
+                                            attachment.AttachmentBinary = File.ReadAllBytes(attachmentPath);
                                             attachment.AttachmentGUID = newGuid;
                                             attachment.AttachmentName = fileinfo.Name;
                                             attachment.AttachmentExtension = fileinfo.Extension;
@@ -509,7 +509,7 @@ namespace SQLImport
                                 processedRows++;
                                 // Percent of rows done, e.g. 1 of 3 rows gives 33.33 and shows 33.
                                 // Failed rows do not advance the bar.
-                                progressBar.Value = Convert.ToInt32(((float)processedRows / (float)(ds.Tables[0].Rows.Count)) * 100);
+                                progressBar.Value = Convert.ToInt32(((float)processedRows / ds.Tables[0].Rows.Count) * 100);
 
                             }
                             catch (Exception ex)
@@ -517,7 +517,7 @@ namespace SQLImport
                                 // The message is kept on the row. Later rows still run so that
                                 // every failing row gets its own description.
                                 drRow["ImportErrorDescription"] = ex.Message;
-                                roolback = true;
+                                rollback = true;
                                 errorMessage = ex.Message;
                                 errorStackTrace = ex.StackTrace;
                             }
@@ -525,9 +525,9 @@ namespace SQLImport
 
                     }
 
-                    // roolback is set by any single row failure. Leaving the scope without Commit
+                    // rollback is set by any single row failure. Leaving the scope without Commit
                     // discards every insert made so far.
-                    if (roolback == false)
+                    if (rollback == false)
                     {
                         scope.Commit();
                     }

@@ -15,7 +15,7 @@ namespace SQLImport
 		private Step3SelectCulture mStepCulture = new Step3SelectCulture();
 		private Step4SqlQuery mStepQuery = new Step4SqlQuery();
 		private Step5SelectTargetType mStepDocumentType = new Step5SelectTargetType();
-		private Step6MapFields mStepMapFileds = new Step6MapFields();
+		private Step6MapFields mStepMapFields = new Step6MapFields();
 		private step6aNodeName mStepNodeName = new step6aNodeName();
 		private Step7TargetAliasPath mStepTargetAlias = new Step7TargetAliasPath();
 		private Step8Summary mStepSummary = new Step8Summary();
@@ -56,7 +56,7 @@ namespace SQLImport
 				return false;
 			}
 
-			return true; ;
+			return true;
 		}
 
 		#endregion
@@ -78,7 +78,7 @@ namespace SQLImport
 			mStepCulture.Importer = import;
 			mStepQuery.Importer = import;
 			mStepDocumentType.Importer = import;
-			mStepMapFileds.Importer = import;
+			mStepMapFields.Importer = import;
 			mStepTargetAlias.Importer = import;
 			mStepSummary.Importer = import;
 			mStepImport.Importer = import;
@@ -103,7 +103,7 @@ namespace SQLImport
 			mStepCulture.Importer = import;
 			mStepQuery.Importer = import;
 			mStepDocumentType.Importer = import;
-			mStepMapFileds.Importer = import;
+			mStepMapFields.Importer = import;
 			mStepTargetAlias.Importer = import;
 			mStepSummary.Importer = import;
 			mStepImport.Importer = import;
@@ -114,7 +114,7 @@ namespace SQLImport
 			mStepCulture.Restart();
 			mStepQuery.Restart();
 			mStepDocumentType.Restart();
-			mStepMapFileds.Restart();
+			mStepMapFields.Restart();
 			mStepTargetAlias.Restart();
 			mStepNodeName.Restart();
 			
@@ -280,15 +280,15 @@ namespace SQLImport
 					lblDescription.Text = ResMan.GetString("Description_MapFields");
 					// The grid is rebuilt only if the query columns or the document type changed,
 					// so an existing mapping survives Back and Next.
-					mStepMapFileds.CheckChanges();
-					pnlBody.Controls.Add(mStepMapFileds);
+					mStepMapFields.CheckChanges();
+					pnlBody.Controls.Add(mStepMapFields);
 
 					break;
 				case 7:
 					if (from == 6)
 					{
 						// if coming from last step, check the field mapping
-						if (!mStepMapFileds.IsValid())
+						if (!mStepMapFields.IsValid())
 						{
 							// stop - do not go
 							this.step--;

@@ -17,11 +17,9 @@ namespace SQLImport
 		{
 			if (_rm == null)
 			{
-				Assembly info = Assembly.Load("SQLImport");
+				Assembly assembly = Assembly.Load("SQLImport");
 
-				ResourceManager rm = new ResourceManager("SQLImport.strings", info);
-
-				_rm = rm;
+				_rm = new ResourceManager("SQLImport.strings", assembly);
 
 				// get culture info from config if exists
 				string culture = "en-us";
