@@ -343,7 +343,7 @@ namespace WebInstaller
                 this.LicenseCode = GenerateTrialKey(DateTime.Now.AddDays(30.0));
             }
             this.ProgressLog.LogEvent(ResHelper.GetString("Installer.Preparing"));
-            string destinationPath = this.localDirectory + @"\Web";
+            string localWebDirectory = this.localDirectory + @"\Web";
             string versionDirectory = WebInstaller.InstallerHelper.VersionToDirectory(this.Version.ToString());
             // All sources are validated before anything is copied or created in IIS. A missing
             // source stops the run before the server is changed.
@@ -365,12 +365,12 @@ namespace WebInstaller
             this.ProgressLog.SetProgress(0);
             this.progressCurrent = 0;
             //calculate progress bar
-            string destDir;
+            string sourcePath;
             foreach (string sourceDir in sourceDirectories)
             {
-                destDir = this.localDirectory + sourceDir;
+                sourcePath = this.localDirectory + sourceDir;
                 //cannot detect what is what any more
-                this.progressTotal += GetFilesCount(destDir, true);
+                this.progressTotal += GetFilesCount(sourcePath, true);
             }
             //add few more operations to the total progress
             this.progressTotal += 3;
@@ -430,14 +430,14 @@ namespace WebInstaller
                     result = this.CopySourceDirectories(versionDirectory, destDirName);
                     break;
                 case TargetLocationEnum.FTP:
-                    bool reconnected = false;
+                    bool finished = false;
                     //repeat until is all right or user does not reconnect to the server
-                    while (!reconnected)
+                    while (!finished)
                     {
                         string formerDirectory = this.FTPConnection.CurrentDirectory;
                         try
                         {
-                            //execute copy_from_folder sources into their destinations
+                            //copy the sources into their destinations
                             string[,] dirs = this.InstallerHelper.GetDirectories(this.Components, this.localDirectory, formerDirectory, this.Version.ToString());
                             for (int i = 0; i < dirs.GetLength(0); i++)
                             {
@@ -449,12 +449,12 @@ namespace WebInstaller
                             // The local copy under "\Web" is the template for the patch. The
                             // ##PATH## placeholder is replaced with the remote directory, in both
                             // slash forms that the solution file uses.
-                            this.FTPConnection.ReplaceInFile(destinationPath + "\\" + this.TargetSolutionFile, this.FTPConnection.CurrentDirectory + "/" + this.TargetSolutionFile, "/##PATH##", "/" + this.FTPConnection.CurrentDirectory);
-                            this.FTPConnection.ReplaceInFile(destinationPath + "\\" + this.TargetSolutionFile, this.FTPConnection.CurrentDirectory + "/" + this.TargetSolutionFile, "\\##PATH##", "\\" + this.FTPConnection.CurrentDirectory);
-                            this.FTPConnection.SetAppSettings(destinationPath + "\\" + this.TargetWebConfigFile, this.FTPConnection.CurrentDirectory + "/" + this.TargetWebConfigFile, "CMSTrialKey", this.LicenseCode);
+                            this.FTPConnection.ReplaceInFile(localWebDirectory + "\\" + this.TargetSolutionFile, this.FTPConnection.CurrentDirectory + "/" + this.TargetSolutionFile, "/##PATH##", "/" + this.FTPConnection.CurrentDirectory);
+                            this.FTPConnection.ReplaceInFile(localWebDirectory + "\\" + this.TargetSolutionFile, this.FTPConnection.CurrentDirectory + "/" + this.TargetSolutionFile, "\\##PATH##", "\\" + this.FTPConnection.CurrentDirectory);
+                            this.FTPConnection.SetAppSettings(localWebDirectory + "\\" + this.TargetWebConfigFile, this.FTPConnection.CurrentDirectory + "/" + this.TargetWebConfigFile, "CMSTrialKey", this.LicenseCode);
 
                             result = true;
-                            reconnected = true;
+                            finished = true;
                             this.FTPConnection.CurrentDirectory = formerDirectory;
                         }
                         catch (Exception ex)
@@ -466,14 +466,14 @@ namespace WebInstaller
                                 DialogResult dr = MessageBox.Show(owner, ResHelper.GetString("Installer.ErrorConnectionReconnect"), ResHelper.GetString("Installer.ErrorConnectionReconnectCaption"), MessageBoxButtons.YesNo, MessageBoxIcon.Error);
                                 if (dr == DialogResult.No)
                                 {
-                                    reconnected = true;
+                                    finished = true;
                                     result = false;
                                 }
                             }
                             //rest problems - canceled etc.
                             else
                             {
-                                reconnected = true;
+                                finished = true;
                                 result = false;
                             }
                         }
@@ -534,12 +534,12 @@ namespace WebInstaller
 
             if (sourceDirectories != null)
             {
-                string destDir;
+                string sourcePath;
                 foreach (string sourceDir in sourceDirectories)
                 {
-                    destDir = this.localDirectory + sourceDir;
+                    sourcePath = this.localDirectory + sourceDir;
                     //cannot detect what is what any more
-                    this.progressTotal += GetFilesCount(destDir, true);
+                    this.progressTotal += GetFilesCount(sourcePath, true);
                 }
             }
 
@@ -603,11 +603,11 @@ namespace WebInstaller
         #endregion
 
         #region "Event handlers"
-        private void process_ErrorDataReceived(object sender, DataReceivedEventArgs e)
+        private void RegisterASPXExtension_ErrorDataReceived(object sender, DataReceivedEventArgs e)
         {
             this.ProgressLog.LogEvent("[Installer.Install]: Register ASP.NET extension failed: " + e.Data.ToString());
         }
-        private void Process_ErrorDataReceived(object sender, DataReceivedEventArgs e)
+        private void AssignVirtualDirectory_ErrorDataReceived(object sender, DataReceivedEventArgs e)
         {
             this.ProgressLog.LogEvent("[Installer.Install]: The installer was unable to configure the application for ASP.NET. Please  set up the application manually in the IIS console.");
         }
@@ -634,7 +634,7 @@ namespace WebInstaller
                     string[,] dirs = this.InstallerHelper.GetDirectories(components, this.localDirectory, this.TargetDirectory, this.Version.ToString());
                     bool copied = true;
 
-                    //execute copy_from_folder sources
+                    //copy the sources
                     for (int i = 0; i < dirs.GetLength(0); i++)
                     {
                         // Because && short-circuits, copying stops at the first failed directory,
@@ -743,8 +743,7 @@ namespace WebInstaller
             // Standard output is read only after WaitForProcess. A very long listing could fill
             // the pipe before the tool exits; the wait gives up after about 10 seconds.
             WaitForProcess(proc);
-            StreamReader sReader = proc.StandardOutput;
-            string output = sReader.ReadToEnd();
+            string output = proc.StandardOutput.ReadToEnd();
 
             // Save all vdirs into the hastable
             Hashtable vdirs = new Hashtable();
@@ -770,8 +769,8 @@ namespace WebInstaller
                 }
             }
 
-            // Set isVdir is false
-            bool isVdir = false;
+            // Set freeNameFound is false
+            bool freeNameFound = false;
             // Set counter to zero
             int cnt = 0;
             // Set extension for currect vdir
@@ -780,7 +779,7 @@ namespace WebInstaller
             nameToTest = siteName + "/" + directoryName;
             nameToTest = nameToTest.ToLower();
             // Try all directories
-            while (!isVdir)
+            while (!freeNameFound)
             {
                 // Does the directory with the witch extension name exist?
                 if (vdirs[nameToTest + "_" + extension + "/"] == null)
@@ -791,7 +790,7 @@ namespace WebInstaller
                         // Recreate name for vdir with the witch extension
                         ret = directoryName + "_" + extension;
                     }
-                    isVdir = true;
+                    freeNameFound = true;
                 }
                 // Increase counter
                 cnt++;
@@ -829,8 +828,7 @@ namespace WebInstaller
 
             this.WaitForProcess(process);
             this.ProgressLog.LogActivityIndicator(" " + ResHelper.GetString("Installer.Done"));
-            StreamReader sReader = process.StandardOutput;
-            string output = sReader.ReadToEnd();
+            string output = process.StandardOutput.ReadToEnd();
             Hashtable extensions = new Hashtable();
             string[] lines;
             if (output != null)
@@ -872,7 +870,7 @@ namespace WebInstaller
                 PSI.UseShellExecute = false;
                 PSI.WindowStyle = ProcessWindowStyle.Hidden;
                 Process process = new Process();
-                process.ErrorDataReceived += new DataReceivedEventHandler(this.Process_ErrorDataReceived);
+                process.ErrorDataReceived += new DataReceivedEventHandler(this.AssignVirtualDirectory_ErrorDataReceived);
                 process.StartInfo = PSI;
                 process.Start();
 
@@ -890,24 +888,24 @@ namespace WebInstaller
             string prog = "";
             // On 64-bit platforms the Framework64 tree is used, so the registered runtime matches
             // the worker process bitness.
-            string fwdir = string.Format(@"{0}\Microsoft.NET\Framework" + (IISHelper.Is64bitPlatform ? "64" : "") + @"\", Environment.GetEnvironmentVariable("windir"));
-            if (Directory.Exists(fwdir))
+            string frameworkDirectory = string.Format(@"{0}\Microsoft.NET\Framework" + (IISHelper.Is64bitPlatform ? "64" : "") + @"\", Environment.GetEnvironmentVariable("windir"));
+            if (Directory.Exists(frameworkDirectory))
             {
-                List<string> vers = new List<string>();
-                string[] vfws = Directory.GetDirectories(fwdir, version + "*");
-                if ((vfws != null) || (vfws.Length > 0))
+                List<string> versionDirectories = new List<string>();
+                string[] foundDirectories = Directory.GetDirectories(frameworkDirectory, version + "*");
+                if ((foundDirectories != null) || (foundDirectories.Length > 0))
                 {
-                    vers.AddRange(vfws);
-                    vers.Sort();
+                    versionDirectories.AddRange(foundDirectories);
+                    versionDirectories.Sort();
                     // The scan runs from the highest sorted folder down, and every match
                     // overwrites prog. The last assignment, the lowest-sorted folder that contains
                     // aspnet_regiis.exe, is the one used.
-                    for (int ii = vers.Count - 1; ii >= 0; ii--)
+                    for (int i = versionDirectories.Count - 1; i >= 0; i--)
                     {
-                        string pp = vers[ii] + "\\aspnet_regiis.exe";
-                        if (File.Exists(pp))
+                        string regiisPath = versionDirectories[i] + "\\aspnet_regiis.exe";
+                        if (File.Exists(regiisPath))
                         {
-                            prog = pp;
+                            prog = regiisPath;
                         }
                     }
                 }
@@ -931,7 +929,7 @@ namespace WebInstaller
                     PSI.UseShellExecute = false;
                     PSI.WindowStyle = ProcessWindowStyle.Hidden;
                     Process process = new Process();
-                    process.ErrorDataReceived += new DataReceivedEventHandler(this.Process_ErrorDataReceived);
+                    process.ErrorDataReceived += new DataReceivedEventHandler(this.AssignVirtualDirectory_ErrorDataReceived);
                     process.StartInfo = PSI;
                     process.Start();
 
@@ -964,7 +962,7 @@ namespace WebInstaller
             PSI.RedirectStandardOutput = true;
             Process process = new Process();
             process.StartInfo = PSI;
-            process.ErrorDataReceived += new DataReceivedEventHandler(process_ErrorDataReceived);
+            process.ErrorDataReceived += new DataReceivedEventHandler(RegisterASPXExtension_ErrorDataReceived);
             process.Start();
 
             this.WaitForProcess(process);
@@ -1014,16 +1012,16 @@ namespace WebInstaller
             {
                 try
                 {
-                    DirectoryInfo t = null;
+                    DirectoryInfo targetDir = null;
                     if (!Directory.Exists(targetDirectory))
                     {
-                        t = Directory.CreateDirectory(targetDirectory);
+                        targetDir = Directory.CreateDirectory(targetDirectory);
                     }
                     else
                     {
-                        t = new DirectoryInfo(targetDirectory);
+                        targetDir = new DirectoryInfo(targetDirectory);
                     }
-                    string targetFilename = t.FullName + "\\" + Path.GetFileName(sourceDirectory);
+                    string targetFilename = targetDir.FullName + "\\" + Path.GetFileName(sourceDirectory);
                     // Without overwrite, a file already in the target is kept.
                     if (overwrite || !File.Exists(targetFilename))
                     {
@@ -1043,50 +1041,50 @@ namespace WebInstaller
             {
                 try
                 {
-                    DirectoryInfo dir1 = new DirectoryInfo(sourceDirectory);
-                    if (dir1 == null)
+                    DirectoryInfo sourceDir = new DirectoryInfo(sourceDirectory);
+                    if (sourceDir == null)
                     {
                         this.ProgressLog.LogEvent("[Installer.CopyDirectoryLocal]: Source directory " + sourceDirectory.Replace(@"\\", @"\") + " does not exist.");
                         return false;
                     }
-                    DirectoryInfo dir2 = null;
+                    DirectoryInfo targetDir = null;
                     if (!Directory.Exists(targetDirectory))
                     {
-                        dir2 = Directory.CreateDirectory(targetDirectory);
+                        targetDir = Directory.CreateDirectory(targetDirectory);
                     }
                     else
                     {
-                        dir2 = new DirectoryInfo(targetDirectory);
+                        targetDir = new DirectoryInfo(targetDirectory);
                     }
-                    if (dir2 == null)
+                    if (targetDir == null)
                     {
                         this.ProgressLog.LogEvent("[Installer.CopyDirectoryLocal]: Target directory " + targetDirectory.Replace(@"\\", @"\") + " does not exist.");
                     }
 
-                    FileInfo[] files = dir1.GetFiles();
+                    FileInfo[] files = sourceDir.GetFiles();
                     foreach (FileInfo file in files)
                     {
                         if (this.mCancel)
                         {
                             return false;
                         }
-                        string temppath = file.FullName;
-                        string tempdest = dir2.FullName + "\\" + file.Name;
-                        if (overwrite || !File.Exists(tempdest))
+                        string sourcePath = file.FullName;
+                        string targetPath = targetDir.FullName + "\\" + file.Name;
+                        if (overwrite || !File.Exists(targetPath))
                         {
-                            File.Copy(temppath, tempdest, overwrite);
+                            File.Copy(sourcePath, targetPath, overwrite);
                         }
                     }
                     // Progress is added once per directory, after all its files are copied,
                     // matching the per-file count from GetFilesCount.
                     this.ProgressLog.SetProgress(this.AddProgress(files.Length));
-                    DirectoryInfo[] sourceSubDirs = dir1.GetDirectories();
+                    DirectoryInfo[] sourceSubDirs = sourceDir.GetDirectories();
                     foreach (DirectoryInfo subdir in sourceSubDirs)
                     {
-                        string temppath = subdir.FullName;
-                        string tempdest = dir2.FullName + "\\" + subdir.Name;
-                        this.ProgressLog.LogEvent(string.Format(ResHelper.GetString("Installer.LogCopyDirectory"), temppath.Replace(@"\\", @"\"), tempdest.Replace(@"\\", @"\")));
-                        if (!this.CopyDirectoryLocal(temppath, tempdest, overwrite))
+                        string sourcePath = subdir.FullName;
+                        string targetPath = targetDir.FullName + "\\" + subdir.Name;
+                        this.ProgressLog.LogEvent(string.Format(ResHelper.GetString("Installer.LogCopyDirectory"), sourcePath.Replace(@"\\", @"\"), targetPath.Replace(@"\\", @"\")));
+                        if (!this.CopyDirectoryLocal(sourcePath, targetPath, overwrite))
                         {
                             return false;
                         }
@@ -1117,8 +1115,8 @@ namespace WebInstaller
                 throw new CancelException();
             }
 
-            DirectoryInfo dir1 = new DirectoryInfo(sourceDirectory);
-            if (dir1 == null)
+            DirectoryInfo sourceDir = new DirectoryInfo(sourceDirectory);
+            if (sourceDir == null)
             {
                 this.ProgressLog.LogEvent("[Installer.CopyDirectoryFTP]: Source directory " + sourceDirectory + " does not exist.");
                 throw new Exception();
@@ -1140,7 +1138,7 @@ namespace WebInstaller
             this.FTPConnection.CurrentDirectory = remoteDirectory;
 
             // A source may be a single file (e.g. a dictionary)
-            FileInfo[] files = File.Exists(sourceDirectory) ? new FileInfo[] { new FileInfo(sourceDirectory) } : dir1.GetFiles();
+            FileInfo[] files = File.Exists(sourceDirectory) ? new FileInfo[] { new FileInfo(sourceDirectory) } : sourceDir.GetFiles();
             //copy files to the current folder
             foreach (FileInfo file in files)
             {
@@ -1150,25 +1148,25 @@ namespace WebInstaller
                     throw new CancelException();
                 }
 
-                string temppath = file.FullName;
-                string tempdest = remoteDirectory + "/" + file.Name;
+                string sourcePath = file.FullName;
+                string targetPath = remoteDirectory + "/" + file.Name;
                 // A failed upload is logged and stops the copy, so the run reports failure.
-                if (!this.FTPConnection.UploadFile(temppath, tempdest, true))
+                if (!this.FTPConnection.UploadFile(sourcePath, targetPath, true))
                 {
-                    this.ProgressLog.LogEvent(string.Format(ResHelper.GetString("Installer.LogErrorCopyFileFTP"), temppath, this.FTPConnection.ServerUrl + tempdest));
+                    this.ProgressLog.LogEvent(string.Format(ResHelper.GetString("Installer.LogErrorCopyFileFTP"), sourcePath, this.FTPConnection.ServerUrl + targetPath));
                     throw new Exception();
                 }
             }
             this.ProgressLog.SetProgress(this.AddProgress(files.Length));
 
-            DirectoryInfo[] sourceSubDirs = File.Exists(sourceDirectory) ? new DirectoryInfo[0] : dir1.GetDirectories();
+            DirectoryInfo[] sourceSubDirs = File.Exists(sourceDirectory) ? new DirectoryInfo[0] : sourceDir.GetDirectories();
             //copy files from subfolders to correct destination
             foreach (DirectoryInfo subdir in sourceSubDirs)
             {
-                string temppath = subdir.FullName;
-                string tempdest = remoteDirectory + "/" + subdir.Name;
-                this.ProgressLog.LogEvent(string.Format(ResHelper.GetString("Installer.LogCopyDirectory"), temppath, tempdest));
-                this.CopyDirectoryFTP(owner, temppath, tempdest);
+                string sourcePath = subdir.FullName;
+                string targetPath = remoteDirectory + "/" + subdir.Name;
+                this.ProgressLog.LogEvent(string.Format(ResHelper.GetString("Installer.LogCopyDirectory"), sourcePath, targetPath));
+                this.CopyDirectoryFTP(owner, sourcePath, targetPath);
             }
         }
 
@@ -1216,14 +1214,14 @@ namespace WebInstaller
             {
                 //input
                 StreamReader sReader = File.OpenText(filePath);
-                string line = sReader.ReadToEnd();
+                string content = sReader.ReadToEnd();
                 sReader.Close();
                 //replace
-                line = line.Replace(what, replaceWith);
+                content = content.Replace(what, replaceWith);
                 //output
                 File.Delete(filePath);
                 StreamWriter sWriter = new StreamWriter(filePath, false, encoding);
-                sWriter.Write(line);
+                sWriter.Write(content);
                 sWriter.Close();
             }
             catch
