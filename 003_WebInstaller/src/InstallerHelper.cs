@@ -32,15 +32,15 @@ namespace WebInstaller
             }
 
 
-            public DstSrcItem(string list)
+            public DstSrcItem(string itemData)
             {
-                if (list != null)
+                if (itemData != null)
                 {
                     // Expects exactly five ';'-separated fields:
                     // code;destination;source;moduleFile;toRemove. Any other count leaves every
                     // field null. Such an item is then never listed as installed-checkable and
                     // contributes no paths.
-                    string[] split = list.Trim(';').Split(';');
+                    string[] split = itemData.Trim(';').Split(';');
                     if (split.Length == 5)
                     {
                         CodeName = split[0];
@@ -137,7 +137,7 @@ namespace WebInstaller
         /// <summary>
         /// Api minimal code
         /// </summary>
-        public const string MINIMAL_INSTALLATION_LIST = "core;" + WEB_DBSCRIPTS + ";" + TEMPLATES_BS + ";" + CULTURE_ENEN + ";" + SPELL_ENGB;
+        public const string MINIMAL_INSTALLATION_LIST = WEB_CORE + ";" + WEB_DBSCRIPTS + ";" + TEMPLATES_BS + ";" + CULTURE_ENEN + ";" + SPELL_ENGB;
 
         #endregion
 
@@ -243,7 +243,7 @@ namespace WebInstaller
         /// <summary>
         /// List of all directories to copy and delete.
         /// </summary>
-        private ArrayList mDstSrcTab = new ArrayList();
+        private ArrayList mDstSrcItems = new ArrayList();
 
         #endregion
 
@@ -398,10 +398,10 @@ namespace WebInstaller
                     }
                 }
                 // Items are buffered and appended only after the scan, so a failing directory read
-                // leaves mDstSrcTab without any of this template set.
+                // leaves mDstSrcItems without any of this template set.
                 foreach (string item in list)
                 {
-                    mDstSrcTab.Add(new DstSrcItem(item));
+                    mDstSrcItems.Add(new DstSrcItem(item));
                 }
             }
         }
@@ -458,7 +458,7 @@ namespace WebInstaller
                 }
                 foreach (string item in list)
                 {
-                    mDstSrcTab.Add(new DstSrcItem(item));
+                    mDstSrcItems.Add(new DstSrcItem(item));
                 }
             }
         }
@@ -511,7 +511,7 @@ namespace WebInstaller
                 }
                 foreach (string item in list)
                 {
-                    mDstSrcTab.Add(new DstSrcItem(item));
+                    mDstSrcItems.Add(new DstSrcItem(item));
                 }
             }
         }
@@ -532,7 +532,7 @@ namespace WebInstaller
                 {
                     // The static table is added before the scanned items, so listings always start
                     // with the fixed components in table order.
-                    mDstSrcTab.Add(new DstSrcItem((string)mDstSrcTable[i, 0], (string)mDstSrcTable[i, 1], (string[])mDstSrcTable[i, 2], (string)mDstSrcTable[i, 3], (string[])mDstSrcTable[i, 4]));
+                    mDstSrcItems.Add(new DstSrcItem((string)mDstSrcTable[i, 0], (string)mDstSrcTable[i, 1], (string[])mDstSrcTable[i, 2], (string)mDstSrcTable[i, 3], (string[])mDstSrcTable[i, 4]));
                 }
 
                 // Add dynamic code items
@@ -554,7 +554,7 @@ namespace WebInstaller
         /// <param name="startsWith">Filter result list items, null = no filter</param>
         private string GetListOfComponents(string path, string separator, string startsWith)
         {
-            if (mDstSrcTab == null)
+            if (mDstSrcItems == null)
             {
                 // The exception is created but never thrown, so this check has no effect.
                 new Exception("[InstallerHelper] Components list not initialized.");
@@ -564,7 +564,7 @@ namespace WebInstaller
             string result = "";
             if (path != null)
             {
-                foreach (DstSrcItem item in mDstSrcTab)
+                foreach (DstSrcItem item in mDstSrcItems)
                 {
                     string code = item.CodeName;
                     // A code of several items (a template's folders) is listed once.
@@ -592,7 +592,7 @@ namespace WebInstaller
             else
             {
                 // Add all items
-                foreach (DstSrcItem item in mDstSrcTab)
+                foreach (DstSrcItem item in mDstSrcItems)
                 {
                     string code = item.CodeName;
                     // A code of several items (a template's folders) is listed once.
@@ -619,15 +619,15 @@ namespace WebInstaller
             // Create list of destinations and sources
             ArrayList dstSrcList = new ArrayList();
             ArrayList toRemoveList = new ArrayList();
-            foreach (DstSrcItem item in mDstSrcTab)
+            foreach (DstSrcItem item in mDstSrcItems)
             {
-                string code = Convert.ToString(item.CodeName);
+                string code = item.CodeName;
                 // Matching ignores case, while the dedupe in RemoveDuplicitItems and the
                 // testedList check are case sensitive. "MOD_BLOG;mod_blog" therefore yields the
                 // blog paths twice.
                 if ((code != null) && (String.Compare(code, itemName, true) == 0))
                 {
-                    string dstPath = Convert.ToString(item.Destination);
+                    string dstPath = item.Destination;
                     if (item.Source != null)
                     {
                         foreach (string srcPath in item.Source)
@@ -709,13 +709,13 @@ namespace WebInstaller
 
             if (componentsList != null)
             {
-                string[] cl = componentsList.Trim(';').Split(';');
+                string[] codeNames = componentsList.Trim(';').Split(';');
 
                 // This second dedupe is redundant after RemoveDuplicitItems, but it keeps the loop
                 // safe if that call is changed.
                 string testedList = ";";
 
-                foreach (string codeName in cl)
+                foreach (string codeName in codeNames)
                 {
                     if (!testedList.Contains(";" + codeName + ";"))
                     {
@@ -800,15 +800,15 @@ namespace WebInstaller
             string[] items = list.Trim(';').Split(';');
 
             // Remove duplicit items
-            string uqlist = ";";
+            string uniqueList = ";";
             foreach (string item in items)
             {
-                if (!uqlist.Contains(";" + item + ";"))
+                if (!uniqueList.Contains(";" + item + ";"))
                 {
-                    uqlist += item + ";";
+                    uniqueList += item + ";";
                 }
             }
-            return uqlist.Trim(';');
+            return uniqueList.Trim(';');
         }
 
 
@@ -820,27 +820,27 @@ namespace WebInstaller
         private string GetDLLVersion(bool fullVersion)
         {
             // The path is fixed to the VS2008 build folder whatever version is being installed.
-            string aboutCSPath = mSourcePath + "\\Versions\\VS2008\\Bin\\CMS.DataEngine.dll";
+            string dllPath = mSourcePath + "\\Versions\\VS2008\\Bin\\CMS.DataEngine.dll";
 
-            string resourceVersion = null;
+            string dllVersion = null;
 
             // A null source path makes this return null without touching the disk.
-            if (mSourcePath != null && File.Exists(aboutCSPath))
+            if (mSourcePath != null && File.Exists(dllPath))
             {
                 // Get file version info
-                FileVersionInfo aboutInfo = FileVersionInfo.GetVersionInfo(aboutCSPath);
+                FileVersionInfo versionInfo = FileVersionInfo.GetVersionInfo(dllPath);
                 if (fullVersion)
                 {
-                    resourceVersion = aboutInfo.ProductVersion;
+                    dllVersion = versionInfo.ProductVersion;
                 }
                 else
                 {
                     // Only build and private parts are used. Product version 5.5.3456.1 gives
                     // "3456.1".
-                    resourceVersion = aboutInfo.ProductBuildPart + "." + aboutInfo.ProductPrivatePart;
+                    dllVersion = versionInfo.ProductBuildPart + "." + versionInfo.ProductPrivatePart;
                 }
             }
-            return resourceVersion;
+            return dllVersion;
         }
 
         #endregion
