@@ -167,29 +167,29 @@ namespace WebInstaller
                     result.Rows.Add(dr);
 
                     // Set parameter with sites ports
-                    string siteIP = "80";
+                    string sitePort = "80";
                     if (site.Bindings.Count > 0)
                     {
-                        string input = site.Bindings[0].BindingInformation;
+                        string bindingInformation = site.Bindings[0].BindingInformation;
                         try
                         {
                             // Binding information has the form "address:port:host"; for "*:8080:"
                             // the text after the first colon is "8080:", and cutting at the last
                             // colon leaves "8080".
-                            siteIP = input.Substring(input.IndexOf(":") + 1);
-                            siteIP = siteIP.Substring(0, siteIP.LastIndexOf(":"));
+                            sitePort = bindingInformation.Substring(bindingInformation.IndexOf(":") + 1);
+                            sitePort = sitePort.Substring(0, sitePort.LastIndexOf(":"));
                             // The result is discarded; the call only checks that the port is
                             // numeric, and any parse or substring failure falls back to "80".
-                            Convert.ToInt32(siteIP);
+                            Convert.ToInt32(sitePort);
                         }
                         catch
                         {
-                            siteIP = "80";
+                            sitePort = "80";
                         }
                     }
                     // The table is static and kept across calls, so a later call replaces the
                     // site's port.
-                    Ports[name] = siteIP;
+                    Ports[name] = sitePort;
                 }
             }
             else
@@ -215,16 +215,16 @@ namespace WebInstaller
 
                 foreach (DirectoryEntry child in de.Children)
                 {
-                    System.DirectoryServices.PropertyCollection Properties = child.Properties;
+                    System.DirectoryServices.PropertyCollection properties = child.Properties;
 
                     try
                     {
                         // A child without a ServerComment value throws here; the empty catch below
                         // skips that child, so only named sites reach the table.
-                        if (Properties["ServerComment"].Value.ToString().Trim() != "")
+                        if (properties["ServerComment"].Value.ToString().Trim() != "")
                         {
                             DataRow dr = result.NewRow();
-                            string name = (string)Properties["ServerComment"].Value;
+                            string name = (string)properties["ServerComment"].Value;
 
                             dr["SiteName"] = name;
                             dr["IISPath"] = child.Path;
@@ -235,19 +235,19 @@ namespace WebInstaller
                             if ((child.SchemaClassName == "IIsWebServer") && child.Properties["ServerComment"][0].ToString().ToLower() == name.ToLower())
                             {
                                 // Set parameter with sites ports
-                                string cursor = child.Properties["ServerBindings"][0].ToString();
-                                string siteIP = "80";
+                                string serverBinding = child.Properties["ServerBindings"][0].ToString();
+                                string sitePort = "80";
                                 try
                                 {
                                     // Bindings have the form "address:port:host", as on IIS7.
-                                    siteIP = cursor.Split(':')[1];
-                                    Convert.ToInt32(siteIP);
+                                    sitePort = serverBinding.Split(':')[1];
+                                    Convert.ToInt32(sitePort);
                                 }
                                 catch
                                 {
-                                    siteIP = "80";
+                                    sitePort = "80";
                                 }
-                                Ports[name] = siteIP;
+                                Ports[name] = sitePort;
                             }
                         }
                     }
@@ -513,10 +513,10 @@ namespace WebInstaller
             }
 
             // An unknown site name yields null here, and the Add call below then throws.
-            Site _iisSite = ServerManager.Sites[siteName];
+            Site iisSite = ServerManager.Sites[siteName];
 
             // Create virtual directory
-            Application iisApp = _iisSite.Applications.Add("/" + virtdirName.TrimStart('/'), diskPath);
+            Application iisApp = iisSite.Applications.Add("/" + virtdirName.TrimStart('/'), diskPath);
 
             // Assign the application to given pool
             if (createAppPool)
@@ -606,10 +606,10 @@ namespace WebInstaller
         public static bool IsISAPIandCGIAllowed(string version)
         {
             bool result = false;
-            Configuration mConfig = ServerManager.GetApplicationHostConfiguration();
-            if (mConfig != null)
+            Configuration config = ServerManager.GetApplicationHostConfiguration();
+            if (config != null)
             {
-                ConfigurationSection isapiCgiRestrictions = mConfig.GetSection("system.webServer/security/isapiCgiRestriction");
+                ConfigurationSection isapiCgiRestrictions = config.GetSection("system.webServer/security/isapiCgiRestriction");
                 if (isapiCgiRestrictions != null)
                 {
                     ConfigurationElementCollection configurationElements = isapiCgiRestrictions.GetCollection();
@@ -644,10 +644,10 @@ namespace WebInstaller
         public static ArrayList AllowISAPIandCGI(string version, bool allow, bool checkOnly)
         {
             ArrayList result = new ArrayList();
-            Configuration mConfig = ServerManager.GetApplicationHostConfiguration();
-            if (mConfig != null)
+            Configuration config = ServerManager.GetApplicationHostConfiguration();
+            if (config != null)
             {
-                ConfigurationSection isapiCgiRestrictions = mConfig.GetSection("system.webServer/security/isapiCgiRestriction");
+                ConfigurationSection isapiCgiRestrictions = config.GetSection("system.webServer/security/isapiCgiRestriction");
                 if (isapiCgiRestrictions != null)
                 {
                     ConfigurationElementCollection configurationElements = isapiCgiRestrictions.GetCollection();
