@@ -94,15 +94,15 @@ namespace WebInstaller
             /// <param name="defaultNode">If true, the node cannot be deselected</param>
             /// <param name="enabled">If true, the node can be deselected</param>
             /// <param name="check">If true, the node will be checked</param>
-            /// <param name="inherCheckedFromParent">If true, the node will inherit Checked state from its parent</param>
+            /// <param name="inheritCheckedFromParent">If true, the node will inherit Checked state from its parent</param>
             /// <param name="enableIfParentUnchecked">If true, the node will be enabled even when its parent is unchecked</param>
-            public InstNode(string text, string name, bool defaultNode, bool enabled, bool check, bool inherCheckedFromParent, bool enableIfParentUnchecked)
+            public InstNode(string text, string name, bool defaultNode, bool enabled, bool check, bool inheritCheckedFromParent, bool enableIfParentUnchecked)
                 : base(text)
             {
                 ComponentName = name;
                 Checked = check;
                 mDefaultNode = defaultNode;
-                InheritCheckedFromParent = inherCheckedFromParent;
+                InheritCheckedFromParent = inheritCheckedFromParent;
                 EnableIfParentUnchecked = enableIfParentUnchecked;
                 // Enabled is assigned last because its setter reads InheritCheckedFromParent to
                 // choose the colour. Assigned earlier, it would colour an inheriting node black.
@@ -325,7 +325,7 @@ namespace WebInstaller
                     // Every name ends with ';', and names repeat where parent and child share one.
                     // A checked WebTemplates with its checked Blank site child yields
                     // "templ_bs;templ_bs;". The Modules root adds "@;".
-                    str += ((InstNode)node).ComponentName + ";";
+                    str += name + ";";
                 }
             }
 
@@ -433,8 +433,7 @@ namespace WebInstaller
                 // Only nodes with children get here. Comm is returned, while Friends and Groups,
                 // which share its name but have no children, are not. Comm is returned whether or
                 // not it matched the list.
-                InstNode nodeX = (InstNode)node;
-                if (nodeX.ComponentName == "mod_comm")
+                if (name == "mod_comm")
                 {
                     return node;
                 }
@@ -668,16 +667,16 @@ namespace WebInstaller
 
             for (int i = 0; i < ndDesc.GetLength(0); i++)
             {
-                string prefix = ndDesc[i, 0];
+                string descriptor = ndDesc[i, 0];
                 // Substring(1) drops the type character and Trim drops the level spaces, leaving
                 // the resource key.
-                string text = ResHelper.GetString(prefix.Substring(1).Trim());
+                string text = ResHelper.GetString(descriptor.Substring(1).Trim());
                 string name = ndDesc[i, 1];
 
                 // '#' rows are default, checked and disabled. ' ' rows are enabled and unchecked.
                 // 'i' rows are disabled and follow their parent. 'd' rows start disabled and
                 // become selectable when their parent is unchecked.
-                InstNode nd = new InstNode(text, name, prefix[0] == '#', prefix[0] == ' ', prefix[0] == '#', prefix[0] == 'i', prefix[0] == 'd');
+                InstNode nd = new InstNode(text, name, descriptor[0] == '#', descriptor[0] == ' ', descriptor[0] == '#', descriptor[0] == 'i', descriptor[0] == 'd');
 
                 if (name == "mod_comm")
                 {
@@ -692,14 +691,14 @@ namespace WebInstaller
                 // StepSelectComponents.ContextHelp" has 'S' at index 2, so it becomes a
                 // second-level child of core, beside DB. The "i  " and "d  " rows become children
                 // of Comm.
-                if (prefix[2] == ' ')
+                if (descriptor[2] == ' ')
                 {
                     if (oldNode != null)
                     {
                         oldNode.InsertNode(nd);
                     }
                 }
-                else if (prefix[1] == ' ')
+                else if (descriptor[1] == ' ')
                 {
                     if (parent != null)
                     {
