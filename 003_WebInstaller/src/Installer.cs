@@ -769,7 +769,7 @@ namespace WebInstaller
                 }
             }
 
-            // Set freeNameFound is false
+            // No free name found yet
             bool freeNameFound = false;
             // Set counter to zero
             int cnt = 0;
